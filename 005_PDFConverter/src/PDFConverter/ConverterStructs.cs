@@ -51,6 +51,15 @@ namespace PDFConverter
         public int imageType;
     }
 
+    /// <summary>
+    /// What the engine's CheckPDFFile answers for a file.
+    /// </summary>
+    public enum CheckPDFResult : int { PDF_NORMAL = 0, PDF_PASSWORD = 1, PDF_REPAIRERROR = 2, PDF_OTHERERROR = 3 };
+    /// <summary>
+    /// Column indexes of the file list, in the order LORMETOListView.AddFiles fills them.
+    /// </summary>
+    public enum subItemFlag : int { TotalPages = 3, SelectedPage = 4, Status = 6 };
+
     public struct ConverterHandle
     {
         public IntPtr wHandle;
@@ -115,6 +124,15 @@ namespace PDFConverter
         public IntPtr hItem;//,（显示区域）的句柄，可遍历
         public IntPtr hList;
     } 
+
+    [StructLayout(LayoutKind.Sequential)]
+    public struct RECT
+    {
+        public int Left;
+        public int Top;
+        public int Right;
+        public int Bottom;
+    }
 
     public enum WindowsMessage
     {

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ShowMessage;
+using static PDFConverter.ShowMessage;
 using PDFConverter.CustContrls;
 using LORMETO.FaceManager;
 namespace PDFConverter

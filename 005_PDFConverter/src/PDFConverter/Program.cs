@@ -85,7 +85,7 @@ namespace PDFConverter
             string license = reg.GetRegVal(ProjectInfoManager.ReleaseInfo.KeyPath,  ProjectInfoManager.ReleaseInfo.KeyName_License,value2);
 
             RegistInfo.RegistrationInfo registrationInfo = new RegistInfo.RegistrationInfo();
-            registrationInfo.companyName = ProjectInfoManager.ReleaseInfo.EvreTix;
+            registrationInfo.companyName = ProjectInfoManager.ReleaseInfo.DOrEmiSofT;
             registrationInfo.productName = ProjectInfoManager.ReleaseInfo.wEbCAmFORwiN;
             registrationInfo.userName = regName;
             registrationInfo.md5LicenseCode = license;

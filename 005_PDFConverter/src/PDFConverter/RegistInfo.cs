@@ -80,7 +80,7 @@ namespace PDFConverter
             }
             // version is left null.
             RegistInfo.RegistrationInfo registrationInfo = default(RegistInfo.RegistrationInfo);
-            registrationInfo.companyName = ProjectInfoManager.ReleaseInfo.EvreTix;
+            registrationInfo.companyName = ProjectInfoManager.ReleaseInfo.DOrEmiSofT;
             registrationInfo.productName = ProjectInfoManager.ReleaseInfo.wEbCAmFORwiN;
             registrationInfo.userName = regionName;
             registrationInfo.md5LicenseCode = regionCode;
