@@ -209,8 +209,11 @@ static cairo_surface_t *render_page(PopplerPage *page, int width, int height, in
     poppler_page_render(page, cr);
     cairo_restore(cr);
     if (trial) {
+        cairo_text_extents_t extents;
         cairo_set_source_rgba(cr, 0.8, 0, 0, 0.6);
-        cairo_set_font_size(cr, width / 30.0 + 6);
+        cairo_set_font_size(cr, 20);
+        cairo_text_extents(cr, TRIAL_MARK, &extents);
+        cairo_set_font_size(cr, 20 * (width - 20) / extents.x_advance);
         cairo_move_to(cr, 10, height - 12);
         cairo_show_text(cr, TRIAL_MARK);
     }

@@ -597,7 +597,7 @@ namespace PDFConverter
                         int startPage, endPage;
                         startPage = Convert.ToInt32(str.Substring(0, str.IndexOf('-')));
                         endPage = Convert.ToInt32(str.Substring(str.IndexOf('-') + 1));
-                        if (startPage >= pageCount || startPage < 0 || endPage < 1 || endPage > pageCount || endPage <= startPage)
+                        if (startPage >= pageCount || startPage < 1 || endPage < 1 || endPage > pageCount || endPage <= startPage)
                         {//超出页码范围
                             isValidatePram = false;
                             break;
@@ -631,7 +631,7 @@ namespace PDFConverter
                     else//单独的页面值
                     {
                         int page = Convert.ToInt32(str);
-                        if (page < 0 || page > pageCount)
+                        if (page < 1 || page > pageCount)
                         {
                             isValidatePram = false;
                             break;

@@ -110,7 +110,7 @@ namespace PDFConverter
                             item.Visible = true;
                             if (item is Panel)
                             {
-                                item.BackColor = ColorTranslator.FromWin32(file.BackgroundColor);
+                                item.BackColor = Color.FromArgb(255, Color.FromArgb(file.BackgroundColor));
                             }
                             else if (item is NewRadioButton)
                             {
@@ -273,10 +273,8 @@ namespace PDFConverter
                         {
                             Color col = control.BackColor;
                             // The panel colour is packed as 0xRRGGBB, red in the high byte.
-                            // Example: R=0x12, G=0x34, B=0x56 gives 0x123456. This is the reverse
-                            // byte order of what ColorTranslator.FromWin32 reads on load, so a
-                            // saved colour comes back with red and blue swapped unless both sides
-                            // are changed together.
+                            // Example: R=0x12, G=0x34, B=0x56 gives 0x123456. Initialization reads
+                            // it back in the same byte order.
                             backgroundColor = col.R << 16;
                             backgroundColor += control.BackColor.G << 8;
                             backgroundColor += control.BackColor.B;

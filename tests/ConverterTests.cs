@@ -1,0 +1,161 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Text;
+using Xunit;
+
+namespace PDFConverter.Tests
+{
+    public class PDFFileTests
+    {
+        static PDFFile Row(OutPutFileType type)
+        {
+            return new PDFFile { FileName = "report", FilePath = @"C:\in\report.pdf", OpType = type, SelectedPage = "1,3" };
+        }
+
+        [Fact]
+        public void CreateOptionNamesAFileForOneFileTypesAndAFolderForImageAndHtml()
+        {
+            RegistInfo.IsRegist = 1;
+            ConverterUIOption word = Row(FileTypes.WORD).CreateOption(@"C:\out");
+            Assert.Equal(@"C:\out\report.doc", word.outputFile);
+            Assert.Equal(@"C:\in\report.pdf", word.inputFile);
+            Assert.Equal("1,3", word.selectedPage);
+            Assert.Equal("", word.userPassword);
+            Assert.Equal(0, word.isRegister);
+            Assert.Equal(@"C:\out\report.epub", Row(FileTypes.EPUB).CreateOption(@"C:\out").outputFile);
+            Assert.Equal(@"C:\out\report", Row(FileTypes.HTML).CreateOption(@"C:\out").outputFile);
+            PDFFile image = Row(FileTypes.IMAGE);
+            image.OpType.extensionName = "tiff";
+            image.UserPassword = "secret";
+            ConverterUIOption option = image.CreateOption(@"C:\out");
+            Assert.Equal(@"C:\out\report", option.outputFile);
+            Assert.Equal((int)ImageTypes.TIFF, option.imageType);
+            Assert.Equal("report", option.imageName);
+            Assert.Equal("secret", option.userPassword);
+            Assert.Equal(0xFFFFFF, option.backgroundColor);
+            Assert.Equal(1, option.epubType);
+            Assert.Equal(1, option.isIgnoreHyperlinks);
+        }
+
+        [Fact]
+        public void EachRowKeepsItsOwnOutputType()
+        {
+            PDFFile first = Row(FileTypes.IMAGE), second = Row(FileTypes.IMAGE);
+            first.OpType.extensionName = "png";
+            Assert.Equal("jpg", second.OpType.extensionName);
+            Assert.Equal("jpg", FileTypes.IMAGE.extensionName);
+            Assert.True(first.OpType == FileTypes.IMAGE);
+            Assert.True(first.OpType != FileTypes.HTML);
+        }
+    }
+
+    public class EngineTests
+    {
+        static int Convert(PDFFile row, string folder)
+        {
+            ConverterUIOption option = row.CreateOption(folder);
+            if (row.OpType == FileTypes.IMAGE || row.OpType == FileTypes.HTML)
+            {
+                Directory.CreateDirectory(option.outputFile);
+            }
+            IntPtr pointer = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(ConverterUIOption)));
+            try
+            {
+                Marshal.StructureToPtr(option, pointer, false);
+                return ConvertDLL.PDFConverter(pointer, row.OpType.id);
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(pointer);
+            }
+        }
+
+        static PDFFile Sample(OutPutFileType type, string pages = "All")
+        {
+            return new PDFFile { FileName = "sample", FilePath = TestSupport.Data("sample.pdf"), OpType = type, SelectedPage = pages, Pages = 3 };
+        }
+
+        [Fact]
+        public void ChecksFilesPagesAndPasswords()
+        {
+            Assert.Equal((int)CheckPDFResult.PDF_NORMAL, ConvertDLL.CheckPDFFile(TestSupport.Data("sample.pdf")));
+            Assert.Equal((int)CheckPDFResult.PDF_PASSWORD, ConvertDLL.CheckPDFFile(TestSupport.Data("protected.pdf")));
+            Assert.Equal((int)CheckPDFResult.PDF_OTHERERROR, ConvertDLL.CheckPDFFile(TestSupport.Data("damaged.pdf")));
+            Assert.Equal(3, ConvertDLL.GetPDFPagesNum(TestSupport.Data("sample.pdf"), "", ""));
+            Assert.Equal(0, ConvertDLL.GetPDFPagesNum(TestSupport.Data("protected.pdf"), "", ""));
+            Assert.Equal(3, ConvertDLL.GetPDFPagesNum(TestSupport.Data("protected.pdf"), "", "secret"));
+            Assert.Equal(0, ConvertDLL.CheckEncryption(TestSupport.Data("protected.pdf"), "", "secret"));
+            Assert.Equal(4, ConvertDLL.CheckEncryption(TestSupport.Data("protected.pdf"), "", "wrong"));
+        }
+
+        [Fact]
+        public void ConvertsEveryTypeWithThePdfTextMarkedAsTrialOutput()
+        {
+            RegistInfo.IsRegist = 1;
+            string folder = TestSupport.NewFolder();
+            foreach (OutPutFileType type in new[] { FileTypes.WORD, FileTypes.TEXT, FileTypes.HTML, FileTypes.EPUB, FileTypes.IMAGE })
+            {
+                Assert.Equal(0, Convert(Sample(type), folder));
+            }
+            string word = File.ReadAllText(Path.Combine(folder, "sample.doc"));
+            Assert.StartsWith("{\\rtf1", word);
+            Assert.Contains("Third page text", word);
+            Assert.Contains("trial", word);
+            Assert.Contains("Second page text", File.ReadAllText(Path.Combine(folder, "sample.txt")));
+            string html = File.ReadAllText(Path.Combine(folder, "sample", "sample.html"));
+            Assert.Contains("background-color:#FFFFFF", html);
+            Assert.Contains("First page text", html);
+            Assert.True(File.Exists(Path.Combine(folder, "sample", "sample_3.png")));
+            string epub = Encoding.UTF8.GetString(File.ReadAllBytes(Path.Combine(folder, "sample.epub")));
+            Assert.StartsWith("PK", epub);
+            Assert.Contains("mimetypeapplication/epub+zip", epub);
+            Assert.Contains("<p>Second page text</p>", epub);
+            Assert.True(File.Exists(Path.Combine(folder, "sample", "sample_1.jpg")));
+        }
+
+        [Fact]
+        public void ConvertsOnlyTheSelectedPages()
+        {
+            string folder = TestSupport.NewFolder();
+            Assert.Equal(0, Convert(Sample(FileTypes.TEXT, "2"), folder));
+            string text = File.ReadAllText(Path.Combine(folder, "sample.txt"));
+            Assert.Contains("Second page text", text);
+            Assert.DoesNotContain("First page text", text);
+            PDFFile images = Sample(FileTypes.IMAGE, "1,3");
+            images.OpType.extensionName = "png";
+            Assert.Equal(0, Convert(images, folder));
+            Assert.Equal(new[] { "sample_1.png", "sample_3.png" }, Array.ConvertAll(Directory.GetFiles(Path.Combine(folder, "sample")), Path.GetFileName));
+        }
+
+        [Fact]
+        public void RefusesAWrongPasswordADamagedFileAndPagesOutOfRange()
+        {
+            string folder = TestSupport.NewFolder();
+            PDFFile locked = new PDFFile { FileName = "protected", FilePath = TestSupport.Data("protected.pdf"), OpType = FileTypes.TEXT, UserPassword = "wrong" };
+            Assert.NotEqual(0, Convert(locked, folder));
+            locked.UserPassword = "secret";
+            Assert.Equal(0, Convert(locked, folder));
+            PDFFile damaged = new PDFFile { FileName = "damaged", FilePath = TestSupport.Data("damaged.pdf"), OpType = FileTypes.TEXT };
+            Assert.NotEqual(0, Convert(damaged, folder));
+            Assert.NotEqual(0, Convert(Sample(FileTypes.TEXT, "4"), folder));
+            Assert.NotEqual(0, Convert(Sample(FileTypes.TEXT, "3-2"), folder));
+            Assert.False(File.Exists(Path.Combine(folder, "sample.txt")));
+        }
+
+        [Fact]
+        public void OutputNamesOfASecondRunGetANumber()
+        {
+            MethodInfo getFileName = typeof(FrmMain).GetMethod("GetFileName", BindingFlags.NonPublic | BindingFlags.Static);
+            Func<string, OutPutFileType, string> name = (path, type) => ((string)getFileName.Invoke(null, new object[] { path, type })).Replace('\\', '/');
+            string folder = TestSupport.NewFolder();
+            string doc = folder + "\\sample.doc";
+            Assert.Equal(folder + "/sample.doc", name(doc, FileTypes.WORD));
+            File.WriteAllText(Path.Combine(folder, "sample.doc"), "");
+            Assert.Equal(folder + "/sample(1).doc", name(doc, FileTypes.WORD));
+            Directory.CreateDirectory(Path.Combine(folder, "sample"));
+            Assert.Equal(folder + "/sample(1)", name(folder + "\\sample", FileTypes.IMAGE));
+        }
+    }
+}

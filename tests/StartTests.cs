@@ -1,0 +1,40 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using LORMETO.FaceManager;
+using ProjectInfoManager;
+using Xunit;
+
+namespace PDFConverter.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void RegisteringWithAnyCodeIsRefusedAndStoresNothing()
+        {
+            RegistryKeys registry = new RegistryKeys("CURRENT_USER");
+            RegistInfo.IsRegist = 0;
+            RegistInfo.Regist("user@example.com", "ABCD-1234");
+            Assert.Equal(1, RegistInfo.IsRegist);
+            Assert.Null(registry.GetRegVal(ReleaseInfo.KeyPath, ReleaseInfo.KeyName_License, null));
+            RegistInfo.CheckRegister();
+            Assert.Equal(1, RegistInfo.IsRegist);
+        }
+
+        [Fact]
+        public void TheMainWindowOfATrialSaysUnregistered()
+        {
+            FaceOption.LoadLanguages(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "lang"));
+            FaceOption.LoadSkins(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "skins"));
+            FaceOption.SetInfo("Default", "lang");
+            RegistInfo.IsRegist = 1;
+            using (FrmMain main = new FrmMain())
+            {
+                main.UpdateTitleMiddle();
+                Label title = (Label)typeof(FrmMain).GetField("labTitle", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+                Assert.EndsWith(" - Unregistered", title.Text);
+            }
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using System.IO;
+using Xunit;
+
+// The parts keep static state (FaceOption, RegistInfo, Trace listeners): run tests one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace PDFConverter.Tests
+{
+    static class TestSupport
+    {
+        public static string Data(string name)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", name);
+        }
+
+        public static string NewFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "pdfconverter-tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+    }
+}
