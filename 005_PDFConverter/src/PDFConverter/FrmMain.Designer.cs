@@ -275,6 +275,7 @@ namespace PDFConverter
             this.uToolStripMenuItem.Name = "uToolStripMenuItem";
             this.uToolStripMenuItem.Size = new System.Drawing.Size(143, 22);
             this.uToolStripMenuItem.Text = "&Update Product";
+            this.uToolStripMenuItem.Click += new System.EventHandler(this.uToolStripMenuItem_Click);
             this.uToolStripMenuItem.MouseEnter += new System.EventHandler(this.cmsToolStripMenuItem_MouseEnter);
             this.uToolStripMenuItem.MouseLeave += new System.EventHandler(this.cmsToolStripMenuItem_MouseLeave);
             // 

@@ -327,7 +327,7 @@ namespace PDFConverter
         /// <param name="e"></param>
         private void helpToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(ProjectInfoManager.ReleaseInfo.ProductHelp + "#from=" + ProjectInfoManager.ReleaseInfo.LinkID);
+            LORMETO.Basic.LORMETOProcessHelper.Start(ProjectInfoManager.ReleaseInfo.ProductHelp + "#from=" + ProjectInfoManager.ReleaseInfo.LinkID);
         }
         /// <summary>
         /// 主页菜单项
@@ -336,7 +336,7 @@ namespace PDFConverter
         /// <param name="e"></param>
         private void homepageToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(ProjectInfoManager.ReleaseInfo.ProductPage + "#from=" + ProjectInfoManager.ReleaseInfo.LinkID);
+            LORMETO.Basic.LORMETOProcessHelper.Start(ProjectInfoManager.ReleaseInfo.ProductPage + "#from=" + ProjectInfoManager.ReleaseInfo.LinkID);
         }
         /// <summary>
         /// 支持菜单项
@@ -345,7 +345,7 @@ namespace PDFConverter
         /// <param name="e"></param>
         private void supportToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(ProjectInfoManager.ReleaseInfo.SupportURL + "#from=" + ProjectInfoManager.ReleaseInfo.LinkID);
+            LORMETO.Basic.LORMETOProcessHelper.Start(ProjectInfoManager.ReleaseInfo.SupportURL + "#from=" + ProjectInfoManager.ReleaseInfo.LinkID);
         }
         /// <summary>
         /// 购买菜单项
@@ -416,7 +416,7 @@ namespace PDFConverter
                 }
                 else
                 {
-                    pcc = Process.Start(lvShow[index].FilePath);
+                    pcc = LORMETO.Basic.LORMETOProcessHelper.Start(lvShow[index].FilePath);
                 }
             }
             return pcc != null;
@@ -852,7 +852,7 @@ namespace PDFConverter
         /// </summary>
         private void btnOpenPath_Click(object sender, EventArgs e)
         {
-            Process.Start(txtOutPath.Text);
+            LORMETO.Basic.LORMETOProcessHelper.Start(txtOutPath.Text);
         }
         /// <summary>
         /// 打开添加、选择，文件对话框
