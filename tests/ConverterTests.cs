@@ -1,4 +1,8 @@
 using System;
+using System.Drawing;
+using System.Windows.Forms;
+using LORMETO.FaceManager;
+using PDFConverter.CustContrls;
 using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
@@ -48,6 +52,55 @@ namespace PDFConverter.Tests
             Assert.Equal("jpg", FileTypes.IMAGE.extensionName);
             Assert.True(first.OpType == FileTypes.IMAGE);
             Assert.True(first.OpType != FileTypes.HTML);
+        }
+    }
+
+    public class PageListTests
+    {
+        [Fact]
+        public void TheSelectedPagesCellKeepsAValidListAndRefusesAnInvalidOne()
+        {
+            TestSupport.UseProgramFace();
+            using (FrmMain main = new FrmMain())
+            {
+                Func<string, object> field = name => typeof(FrmMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+                LORMETOListView list = (LORMETOListView)field("lvShow");
+                TextBox text = (TextBox)field("txtSelectPage");
+                MethodInfo leave = typeof(FrmMain).GetMethod("txtSelectPage_Leave", BindingFlags.NonPublic | BindingFlags.Instance);
+                list.AddFiles(new[] { new PDFFile { FileName = "a", FilePath = "a.pdf", Pages = 4, OpType = FileTypes.WORD } });
+                main.CreateControl();
+                Rectangle cell = list.Items[0].SubItems[(int)subItemFlag.SelectedPage].Bounds;
+                text.Location = new Point(cell.X + list.Location.X + 4, cell.Y + list.Location.Y + 3);
+                foreach (string[] entry in new[] { new[] { "1,3-4", "1,3-4" }, new[] { "5", "1,3-4" }, new[] { "0", "1,3-4" },
+                    new[] { "3-2", "1,3-4" }, new[] { "1,1", "1,3-4" }, new[] { "2-3,3", "1,3-4" }, new[] { "x", "1,3-4" }, new[] { "All", "All" } })
+                {
+                    text.Text = entry[0];
+                    leave.Invoke(main, new object[] { text, EventArgs.Empty });
+                    Assert.Equal(entry[1], list[0].SelectedPage);
+                    Assert.Equal(entry[1], list.Items[0].SubItems[(int)subItemFlag.SelectedPage].Text);
+                }
+            }
+        }
+    }
+
+    public class OptionTests
+    {
+        [Fact]
+        public void TheHtmlBackgroundColourComesBackAsItWasStored()
+        {
+            TestSupport.UseProgramFace();
+            LORMETOListView list = new LORMETOListView();
+            list.Columns.AddRange(new[] { new ColumnHeader(), new ColumnHeader(), new ColumnHeader(), new ColumnHeader(), new ColumnHeader(), new ColumnHeader(), new ColumnHeader() });
+            list.AddFiles(new[] { new PDFFile { FileName = "a", OpType = FileTypes.HTML, BackgroundColor = 0xFFFF80 } });
+            using (FrmOption option = new FrmOption(FileTypes.HTML, list))
+            {
+                option.Show();
+                Panel colour = (Panel)typeof(FrmOption).GetField("panHtmlColor", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(option);
+                Assert.Equal(Color.FromArgb(0xFF, 0xFF, 0x80).ToArgb(), colour.BackColor.ToArgb());
+                colour.BackColor = Color.FromArgb(0x12, 0x34, 0x56);
+                typeof(FrmOption).GetMethod("btnOk_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(option, new object[] { null, EventArgs.Empty });
+                Assert.Equal(0x123456, list[0].BackgroundColor);
+            }
         }
     }
 

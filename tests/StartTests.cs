@@ -25,9 +25,7 @@ namespace PDFConverter.Tests
         [Fact]
         public void TheMainWindowOfATrialSaysUnregistered()
         {
-            FaceOption.LoadLanguages(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "lang"));
-            FaceOption.LoadSkins(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "skins"));
-            FaceOption.SetInfo("Default", "lang");
+            TestSupport.UseProgramFace();
             RegistInfo.IsRegist = 1;
             using (FrmMain main = new FrmMain())
             {

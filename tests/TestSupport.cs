@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using LORMETO.FaceManager;
 using Xunit;
 
 // The parts keep static state (FaceOption, RegistInfo, Trace listeners): run tests one at a time.
@@ -12,6 +13,16 @@ namespace PDFConverter.Tests
         public static string Data(string name)
         {
             return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", name);
+        }
+
+        /// <summary>
+        /// The language and skin files the program ships, loaded as Program.Main loads them.
+        /// </summary>
+        public static void UseProgramFace()
+        {
+            FaceOption.LoadLanguages(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "lang"));
+            FaceOption.LoadSkins(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "skins"));
+            FaceOption.SetInfo("Default", "lang");
         }
 
         public static string NewFolder()
