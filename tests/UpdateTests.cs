@@ -72,7 +72,10 @@ namespace PDFConverter.Tests
             ReleaseInfo._upgradeURL = "http://127.0.0.1:" + FreePort() + "/";
             Assert.False(SysUp.NeedUpdate());
         }
+    }
 
+    public class BuyInfoTests
+    {
         [Fact]
         public void ThePurchaseUrlIsMadeFromReleaseInfo()
         {
