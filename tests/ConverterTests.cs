@@ -4,9 +4,11 @@ using System.Windows.Forms;
 using LORMETO.FaceManager;
 using PDFConverter.CustContrls;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Text;
+using System.Threading;
 using Xunit;
 
 namespace PDFConverter.Tests
@@ -79,6 +81,45 @@ namespace PDFConverter.Tests
                     Assert.Equal(entry[1], list[0].SelectedPage);
                     Assert.Equal(entry[1], list.Items[0].SubItems[(int)subItemFlag.SelectedPage].Text);
                 }
+            }
+        }
+    }
+
+    public class OutputFolderTests
+    {
+        [Fact]
+        public void WithSaveInSourceFolderTheFileLandsBesideItsPdfAndWithCustomizeInTheOutputPath()
+        {
+            TestSupport.UseProgramFace();
+            RegistInfo.IsRegist = 1;
+            string source = TestSupport.NewFolder(), output = TestSupport.NewFolder();
+            File.Copy(TestSupport.Data("sample.pdf"), Path.Combine(source, "sample.pdf"));
+            using (FrmMain main = new FrmMain())
+            {
+                Func<string, object> field = name => typeof(FrmMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+                ((LORMETOListView)field("lvShow")).AddFiles(new[] { new PDFFile { FileName = "sample", FilePath = Path.Combine(source, "sample.pdf"), Pages = 3, SelectedPage = "All", OpType = FileTypes.TEXT } });
+                main.CreateControl();
+                Control.CheckForIllegalCrossThreadCalls = false;
+                foreach (string box in new[] { "ckbSaveSource", "ckbCustomize" })
+                {
+                    ((CheckBox)field(box)).Checked = true;
+                    ((TextBox)field("txtOutPath")).Text = output;
+                    // As Convert does: the conversion runs on its own thread and ends with a message.
+                    typeof(FrmMain).GetProperty("IsConverting", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, true);
+                    Thread convert = new Thread(() => typeof(FrmMain).GetMethod("StartConvert", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null));
+                    convert.Start();
+                    ShowMessage message = null;
+                    for (int wait = 0; message == null && wait < 300; wait++)
+                    {
+                        Thread.Sleep(100);
+                        message = Application.OpenForms.OfType<ShowMessage>().FirstOrDefault();
+                    }
+                    Assert.Contains("Convert successfully!", ((Label)typeof(ShowMessage).GetField("Message_Label", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(message)).Text);
+                    message.Invoke(new Action(message.Close));
+                    Assert.True(convert.Join(10000));
+                }
+                Assert.True(File.Exists(Path.Combine(source, "sample.txt")));
+                Assert.Equal(new[] { "sample.txt" }, Array.ConvertAll(Directory.GetFiles(output), Path.GetFileName));
             }
         }
     }

@@ -1148,7 +1148,7 @@ namespace PDFConverter
             {
                 lvShow.Refresh();//防止状态更新不了
                 //建立配置文件
-                ConverterUIOption cou = lvShow[i].CreateOption(txtOutPath.Text);
+                ConverterUIOption cou = lvShow[i].CreateOption(ckbSaveSource.Checked ? Path.GetDirectoryName(lvShow[i].FilePath) : txtOutPath.Text);
                 //检查是否加了密码
                 if (lvShow[i].HasPassword && lvShow[i].UserPassword==null)
                 {
