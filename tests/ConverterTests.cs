@@ -65,9 +65,8 @@ namespace PDFConverter.Tests
             TestSupport.UseProgramFace();
             using (FrmMain main = new FrmMain())
             {
-                Func<string, object> field = name => typeof(FrmMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
-                LORMETOListView list = (LORMETOListView)field("lvShow");
-                TextBox text = (TextBox)field("txtSelectPage");
+                LORMETOListView list = (LORMETOListView)TestSupport.Field(main, "lvShow");
+                TextBox text = (TextBox)TestSupport.Field(main, "txtSelectPage");
                 MethodInfo leave = typeof(FrmMain).GetMethod("txtSelectPage_Leave", BindingFlags.NonPublic | BindingFlags.Instance);
                 list.AddFiles(new[] { new PDFFile { FileName = "a", FilePath = "a.pdf", Pages = 4, OpType = FileTypes.WORD } });
                 main.CreateControl();
@@ -96,14 +95,13 @@ namespace PDFConverter.Tests
             File.Copy(TestSupport.Data("sample.pdf"), Path.Combine(source, "sample.pdf"));
             using (FrmMain main = new FrmMain())
             {
-                Func<string, object> field = name => typeof(FrmMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
-                ((LORMETOListView)field("lvShow")).AddFiles(new[] { new PDFFile { FileName = "sample", FilePath = Path.Combine(source, "sample.pdf"), Pages = 3, SelectedPage = "All", OpType = FileTypes.TEXT } });
+                ((LORMETOListView)TestSupport.Field(main, "lvShow")).AddFiles(new[] { new PDFFile { FileName = "sample", FilePath = Path.Combine(source, "sample.pdf"), Pages = 3, SelectedPage = "All", OpType = FileTypes.TEXT } });
                 main.CreateControl();
                 Control.CheckForIllegalCrossThreadCalls = false;
                 foreach (string box in new[] { "ckbSaveSource", "ckbCustomize" })
                 {
-                    ((CheckBox)field(box)).Checked = true;
-                    ((TextBox)field("txtOutPath")).Text = output;
+                    ((CheckBox)TestSupport.Field(main, box)).Checked = true;
+                    ((TextBox)TestSupport.Field(main, "txtOutPath")).Text = output;
                     // As Convert does: the conversion runs on its own thread and ends with a message.
                     typeof(FrmMain).GetProperty("IsConverting", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, true);
                     Thread convert = new Thread(() => typeof(FrmMain).GetMethod("StartConvert", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null));
@@ -114,7 +112,7 @@ namespace PDFConverter.Tests
                         Thread.Sleep(100);
                         message = Application.OpenForms.OfType<ShowMessage>().FirstOrDefault();
                     }
-                    Assert.Contains("Convert successfully!", ((Label)typeof(ShowMessage).GetField("Message_Label", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(message)).Text);
+                    Assert.Contains("Convert successfully!", ((Label)TestSupport.Field(message, "Message_Label")).Text);
                     message.Invoke(new Action(message.Close));
                     Assert.True(convert.Join(10000));
                 }
@@ -136,7 +134,7 @@ namespace PDFConverter.Tests
             using (FrmOption option = new FrmOption(FileTypes.HTML, list))
             {
                 option.Show();
-                Panel colour = (Panel)typeof(FrmOption).GetField("panHtmlColor", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(option);
+                Panel colour = (Panel)TestSupport.Field(option, "panHtmlColor");
                 Assert.Equal(Color.FromArgb(0xFF, 0xFF, 0x80).ToArgb(), colour.BackColor.ToArgb());
                 colour.BackColor = Color.FromArgb(0x12, 0x34, 0x56);
                 typeof(FrmOption).GetMethod("btnOk_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(option, new object[] { null, EventArgs.Empty });

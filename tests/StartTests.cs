@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using LORMETO.FaceManager;
 using ProjectInfoManager;
@@ -30,7 +29,7 @@ namespace PDFConverter.Tests
             using (FrmMain main = new FrmMain())
             {
                 main.UpdateTitleMiddle();
-                Label title = (Label)typeof(FrmMain).GetField("labTitle", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+                Label title = (Label)TestSupport.Field(main, "labTitle");
                 Assert.EndsWith(" - Unregistered", title.Text);
             }
         }

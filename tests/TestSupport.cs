@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using LORMETO.FaceManager;
 using Xunit;
 
@@ -23,6 +24,14 @@ namespace PDFConverter.Tests
             FaceOption.LoadLanguages(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "lang"));
             FaceOption.LoadSkins(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "skins"));
             FaceOption.SetInfo("Default", "lang");
+        }
+
+        /// <summary>
+        /// A private field of a window, such as one of its controls.
+        /// </summary>
+        public static object Field(object owner, string name)
+        {
+            return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
         public static string NewFolder()
