@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using LORMETO.Basic;
 using LORMETO.Controls;
@@ -48,6 +49,35 @@ namespace PDFConverter.Tests
             Assert.Equal("other", host.FindChild("labHidden").Name);
             Assert.Same(panel, host.FindChild("panel"));
             Assert.Null(host.FindChild("nested"));
+        }
+
+        [Fact]
+        public void SafeInvokeRunsADelegateWhoseTargetIsNotTheControl()
+        {
+            int runs = 0;
+            new Host().SafeInvoke(new Action(() => runs++));
+            Assert.Equal(1, runs);
+        }
+
+        [Fact]
+        public void ButtonTextIsCentredFitsBesideTheThumbnailAndMovesDownWhilePressed()
+        {
+            LORMETO.Controls.Button button = new LORMETO.Controls.Button { ShowText = true, Text = "OK" };
+            Func<PointF> at = () => (PointF)TestSupport.Field(button, "_textPoint");
+            using (Graphics g = button.CreateGraphics())
+            {
+                Assert.Equal((button.Width - 2 - (int)g.MeasureString("OK", button.Font).Width) >> 1, (int)at().X);
+                float top = at().Y;
+                MethodInfo press = typeof(LORMETO.Controls.Button).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance);
+                press.Invoke(button, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+                Assert.Equal(top + 1, at().Y);
+                button.Thumbnails = new Bitmap(35, 35);
+                button.ShowThumbnails = true;
+                button.Text = "A caption far too long for this button";
+                string shown = (string)TestSupport.Field(button, "_drawText");
+                Assert.EndsWith("...", shown);
+                Assert.True(at().X + g.MeasureString(shown, button.Font).Width <= button.Width);
+            }
         }
 
         [Fact]
@@ -147,6 +177,25 @@ namespace PDFConverter.Tests
             Assert.Equal("Hello", form.Info.Text);
             Assert.Equal(DockStyle.Fill, form.Body.Dock);
             Assert.Equal(ColorTranslator.FromHtml("#102030"), form.Body.BackColor);
+        }
+
+        [Fact]
+        public void ANamelessLanguageFileIsSkippedAndARegionLeavesOutEntriesWithNoPoint()
+        {
+            string root = TestSupport.NewFolder();
+            string lang = Directory.CreateDirectory(Path.Combine(root, "lang")).FullName;
+            string skin = Directory.CreateDirectory(Path.Combine(root, "skins", "Blue")).FullName;
+            File.WriteAllText(Path.Combine(lang, "none.lan"), "<Language><Form name=\"SkinnedForm\"><Properties><Text>Title</Text></Properties></Form></Language>");
+            File.WriteAllText(Path.Combine(skin, "SkinnedForm.skin"), "<Form><Controls><Control name=\"panBody\"><Properties>"
+                + "<Region type=\"Region\">10,0;10,10;0,10;&amp;</Region></Properties></Control></Controls></Form>");
+            FaceOption.LoadLanguages(lang);
+            FaceOption.LoadSkins(Path.Combine(root, "skins"));
+            FaceOption.SetInfo("blue", "english");
+            SkinnedForm form = new SkinnedForm();
+            FaceOption.LoadFaceForControl(form);
+            Assert.NotEqual("Title", form.Text);
+            Assert.True(form.Body.Region.IsVisible(8, 5));
+            Assert.False(form.Body.Region.IsVisible(2, 2));
         }
 
         [Fact]

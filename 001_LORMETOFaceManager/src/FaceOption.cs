@@ -132,13 +132,15 @@ namespace LORMETO.FaceManager
                 }
             }
             XmlNode xnSkin = skin.SkinXmlDocument[con.Name].SelectSingleNode("/Form");
-            // The root may be Form or Control. If neither is present xnSkin is null and the next
-            // call throws.
+            // The root may be Form or Control. If neither is present the skin file is skipped.
             if (xnSkin == null)
             {
                 xnSkin = skin.SkinXmlDocument[con.Name].SelectSingleNode("/Control");
             }
-            SetControlProperties(con, xnSkin, skin);
+            if (xnSkin != null)
+            {
+                SetControlProperties(con, xnSkin, skin);
+            }
             #endregion
         }
         /// <summary>

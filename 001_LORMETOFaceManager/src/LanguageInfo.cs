@@ -56,6 +56,7 @@ namespace LORMETO.FaceManager
             }
             catch (Exception)
             {
+                info = null;
             }
             return info;
         }

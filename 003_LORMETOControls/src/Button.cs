@@ -35,7 +35,7 @@ namespace LORMETO.Controls
         private Brush _textBrush;							// 文本画刷
         private String _drawText;							    // 屏幕上显示的文本（待处理后）
         private PointF _textPoint;								// 文本显示位置
-        private int _downPix;
+        private int _downPix = 1;
         #endregion
 
         #region 属性
@@ -52,13 +52,17 @@ namespace LORMETO.Controls
             }
             set
             {
+                if (_buttonBackground != null)
+                {
+                    _buttonBackground.PropertyChanged -= ButtonBackground_PropertyChanged;
+                }
                 _buttonBackground = value;
                 this.SetBackgroudImage();
                 // Any of the five images changing reapplies the image for the current state.
-                _buttonBackground.PropertyChanged += (sender, e) =>
+                if (_buttonBackground != null)
                 {
-                    this.SetBackgroudImage();
-                };
+                    _buttonBackground.PropertyChanged += ButtonBackground_PropertyChanged;
+                }
             }
         }
 
@@ -220,6 +224,7 @@ namespace LORMETO.Controls
                     _thumbnails_y += value ? 1 : -1;
                 }
                 _isMouseDown = value;
+                this.UpdateTextPoint();
                 this.SetBackgroudImage();
             }
         }
@@ -282,6 +287,10 @@ namespace LORMETO.Controls
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                _textBrush.Dispose();
+            }
             base.Dispose(disposing);
         }
         #endregion
@@ -310,7 +319,13 @@ namespace LORMETO.Controls
         private void Button_ForeColorChanged(object sender, EventArgs e)
         {
             // PaintText uses this brush, so it must follow ForeColor.
+            _textBrush.Dispose();
             _textBrush = new SolidBrush(this.ForeColor);
+        }
+
+        private void ButtonBackground_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            this.SetBackgroudImage();
         }
 
         private void Button_SelectedChanged(object sender, EventArgs e)
@@ -356,9 +371,11 @@ namespace LORMETO.Controls
             // exist yet.
             if (!this.IsHandleCreated) { var v = this.Handle; }
             var grap = this.CreateGraphics();
-            // The caption is fitted into Width - 2 with "..." passed as the suffix. The text to
-            // paint goes into _drawText and its measured size into drawSize.
-            var drawSize = Text.CutOff(grap, this.Font, this.Width - 2, "...", out _drawText);
+            // The caption is fitted into Width - 2, less the thumbnail and its 2 px gap when one is
+            // shown, with "..." passed as the suffix. The text to paint goes into _drawText and its
+            // measured size into drawSize.
+            var drawSize = Text.CutOff(grap, this.Font, this.Width - 2 - (ShowThumbnails && Thumbnails != null ? this.ThumbnailsRectangle.Right + 2 : 0), "...", out _drawText);
+            grap.Dispose();
             // With a thumbnail shown, the text starts 2 px right of it. Otherwise it is centred in
             // Width - 2. For example, with Width 122 and text 60 wide, (122 - 2 - 60) >> 1 = 30.
             var drawPoint = ShowThumbnails && Thumbnails != null ? (this.ThumbnailsRectangle.Left + this.ThumbnailsRectangle.Width + 2) : ((this.Width - 2 - (int)drawSize.Width) >> 1);

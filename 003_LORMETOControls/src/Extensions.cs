@@ -81,7 +81,7 @@ namespace LORMETO.Controls
                 control.Invoke(method, args);
                 return;
             }
-            method.Method.Invoke(control, args);
+            method.DynamicInvoke(args);
         }
 
         /// <summary>

@@ -43,6 +43,15 @@ namespace LORMETO.Controls
 
             base.AutoSize = false;
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                _brush.Dispose();
+            }
+            base.Dispose(disposing);
+        }
         #endregion
 
         #region 私方法
@@ -191,6 +200,7 @@ namespace LORMETO.Controls
                 // The brush is rebuilt from ForeColor on every paint, so a colour change needs no
                 // other handling. The rectangle runs from _textPoint to the bottom-right corner,
                 // so the text is laid out within the control.
+                _brush.Dispose();
                 _brush = new SolidBrush(this.ForeColor);
                 e.Graphics.DrawString(this.Text, this.Font, _brush, new Rectangle(_textPoint, new Size(this.Width - _textPoint.X, this.Height - _textPoint.Y)));
             }

@@ -61,6 +61,7 @@ namespace LORMETO.Basic
                 maps[i] = new Bitmap(width, height);
                 g = Graphics.FromImage(maps[i]);
                 g.DrawImage(sourceImage, target, source, GraphicsUnit.Pixel);
+                g.Dispose();
             }
             return maps;
         }

@@ -31,9 +31,10 @@ namespace LORMETO.Basic
                 return checkLength;
             }
             SizeF srcLength = g.MeasureString(src, font);
+            checkLength = srcLength;
             string tempStr = src;
             // Only text wider than the limit is cut; otherwise dst is the original and the
-            // returned size stays zero.
+            // returned size is its measured size.
             if ((int)srcLength.Width > width)
             {
                 checkLength = g.MeasureString(tempStr + suffix, font);

@@ -22,6 +22,7 @@ namespace LORMETO.Basic
                 file = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read | FileShare.Write | FileShare.Delete);
                 System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create();
                 byte[] retVal = md5.ComputeHash(file);
+                md5.Dispose();
                 // Produces uppercase hex pairs joined by hyphens, for example "D4-1D-8C-...", not
                 // a plain 32-character string.
                 result = BitConverter.ToString(retVal);

@@ -16,7 +16,7 @@ namespace LORMETO.FaceManager.PropertyLoad
         /// </summary>
         protected static System.Drawing.Image GetImageByXml(SkinInfo skinInfo, XmlNode propertyNode)
         {
-            System.Drawing.Image img;
+            System.Drawing.Image img, img1;
             XmlNode pictureNode = propertyNode.SelectSingleNode("PictureName");
             if (pictureNode == null || string.IsNullOrEmpty(pictureNode.InnerText) || !System.IO.File.Exists(skinInfo.Directory + "\\" + pictureNode.InnerText))
             {
@@ -31,8 +31,8 @@ namespace LORMETO.FaceManager.PropertyLoad
                     System.Drawing.Image backPicture = System.Drawing.Image.FromFile(skinInfo.Directory + "\\" + pictureNode.InnerText);
                     skinInfo.SkinImages.Add(pictureNode.InnerText, backPicture);
                 }
+                img1 = skinInfo.SkinImages[pictureNode.InnerText];
             }
-            System.Drawing.Image img1 = skinInfo.SkinImages[pictureNode.InnerText];
 
             XmlNode sourceNode = propertyNode.SelectSingleNode("Rectangle");
             if (sourceNode == null || string.IsNullOrEmpty(sourceNode.InnerText))

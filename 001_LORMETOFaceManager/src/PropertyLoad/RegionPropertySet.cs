@@ -12,10 +12,9 @@ namespace LORMETO.FaceManager.PropertyLoad
     {
         public void SetProperty(Control control, PropertyInfo property, SkinInfo skinInfo, XmlNode propertyNode)
         {
-            // Points are separated by ';' and written as "x,y". Entries with no comma stay (0,0)
-            // in the array and are still part of the polygon. For example, "0,0;10,0;10,10;"
-            // yields four points, the last being (0,0).
-            string[] pointValues = propertyNode.InnerText.Split(new char[] { ';' });
+            // Points are separated by ';' and written as "x,y". Entries with no comma are left
+            // out of the polygon. For example, "0,0;10,0;10,10;" yields three points.
+            string[] pointValues = propertyNode.InnerText.Split(new char[] { ';' }).Where(value => value.Contains(',')).ToArray();
             Point[] points = new Point[pointValues.Length];
             for (int i = 0; i < pointValues.Length; i++)
             {
@@ -30,6 +29,7 @@ namespace LORMETO.FaceManager.PropertyLoad
             path.AddPolygon(points);
 
             Region region = new Region(path);
+            path.Dispose();
             property.SetValue(control, region, null);
         }
     }
