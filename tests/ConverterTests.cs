@@ -143,6 +143,65 @@ namespace PDFConverter.Tests
         }
     }
 
+    public class ButtonTests
+    {
+        [Fact]
+        public void APressSelectsAButtonOnlyWhenItUsesSelected()
+        {
+            LORMETOButton button = new LORMETOButton();
+            MethodInfo press = typeof(LORMETOButton).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance);
+            press.Invoke(button, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+            Assert.False(button.Selected);
+            button.UseSelected = true;
+            press.Invoke(button, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+            Assert.True(button.Selected);
+        }
+    }
+
+    public class PasswordTests
+    {
+        [Fact]
+        public void APasswordThatCannotBeCheckedKeepsTheDialogOpenAndSaysSoInAVisibleMessage()
+        {
+            TestSupport.UseProgramFace();
+            PDFFile file = new PDFFile { FileName = "gone", FilePath = Path.Combine(TestSupport.NewFolder(), "gone.pdf"), HasPassword = true };
+            using (FrmPassWord dialog = new FrmPassWord())
+            {
+                typeof(FrmPassWord).GetField("file", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(dialog, file);
+                ((TextBox)TestSupport.Field(dialog, "txtPassword")).Text = "secret";
+                string text = null;
+                double opacity = 0;
+                Thread closer = new Thread(() =>
+                {
+                    ShowMessage message = null;
+                    for (int wait = 0; message == null && wait < 50; wait++)
+                    {
+                        Thread.Sleep(100);
+                        message = Application.OpenForms.OfType<ShowMessage>().FirstOrDefault();
+                    }
+                    if (message == null)
+                    {
+                        return;
+                    }
+                    for (int wait = 0; message.Opacity < 1 && wait < 20; wait++)
+                    {
+                        Thread.Sleep(100);
+                    }
+                    opacity = message.Opacity;
+                    text = ((Label)TestSupport.Field(message, "Message_Label")).Text;
+                    message.Invoke(new Action(message.Close));
+                });
+                closer.Start();
+                typeof(FrmPassWord).GetMethod("btnOk_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                Assert.True(closer.Join(10000));
+                Assert.NotEqual(DialogResult.OK, dialog.DialogResult);
+                Assert.Null(file.UserPassword);
+                Assert.Contains("can't be checked", text);
+                Assert.Equal(1, opacity);
+            }
+        }
+    }
+
     public class EngineTests
     {
         static int Convert(PDFFile row, string folder)

@@ -167,6 +167,8 @@ namespace PDFConverter
                 if(bitm!=null)
                     bitm.Dispose();
             }
+            // The slots are emptied, so a later form whose sheet is missing gets no disposed sheet.
+            Array.Clear(PicArray, 0, PicArray.Length);
         }
 
         //加载并检查配置文件
@@ -367,11 +369,11 @@ namespace PDFConverter
             // Keys are matched by their Name attribute. Unknown names are ignored, and a repeated
             // name keeps the last value. Malformed numbers or booleans make Convert throw
             // FormatException.
+            ElementShowCaption = false;//初始为假
             foreach (XmlNode cnode in SelNodeX.ChildNodes)
             {
                 XmlElement element = (XmlElement)cnode;
                 
-                ElementShowCaption = false;//初始为假
                 string valueStr = element.GetAttribute("Name");
                 if (valueStr == "Enabled") 
                     ElementEnable = Convert.ToBoolean(element.InnerText);
@@ -531,9 +533,9 @@ namespace PDFConverter
                 if (valueStr == "FontName") 
                     ElementFont.EFontName = element.InnerText;
                 if (valueStr == "FontStyleBold" && Convert.ToBoolean(element.InnerText)) 
-                    ElementFont.EFontStyle = FontStyle.Bold;
+                    ElementFont.EFontStyle |= FontStyle.Bold;
                 if (valueStr == "FontStyleItalic" && Convert.ToBoolean(element.InnerText)) 
-                    ElementFont.EFontStyle = FontStyle.Italic;
+                    ElementFont.EFontStyle |= FontStyle.Italic;
                 // Accepts HTML colour forms such as "#FF0000" or a named colour like "Red".
                 if (valueStr == "FontColor") 
                     ElementFont.EFontColor = ColorTranslator.FromHtml(element.InnerText);
@@ -682,6 +684,7 @@ namespace PDFConverter
             }
             // A width or height of zero or less makes the Bitmap constructor throw, and the catch
             // turns this into a null image.
+            Temp = null;
             try
             {
                 // The copy keeps the sheet's pixel format. Graphics.FromImage throws for indexed
@@ -695,6 +698,8 @@ namespace PDFConverter
             }
             catch
             {
+                if (Temp != null)
+                    Temp.Dispose();
                 Temp = null;
             }
         }

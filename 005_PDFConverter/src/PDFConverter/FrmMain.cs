@@ -317,6 +317,7 @@ namespace PDFConverter
         {
             FrmAbout ab = new FrmAbout();
             ab.ShowDialog();
+            ab.Dispose();
         }
 
 
@@ -378,7 +379,7 @@ namespace PDFConverter
             int iOpenNum = 0;
             foreach (int i in lvShow.SelectedIndices)
             {
-                if (i == 10)
+                if (iOpenNum == 10)
                 {
                     break;
                 }
@@ -412,6 +413,7 @@ namespace PDFConverter
                     lvShow.Items[index].SubItems[(int)subItemFlag.TotalPages].Text = pageNum + "";
                     lvShow[index].Pages = pageNum;
                     lvShow.Items[index].ImageIndex = 2;
+                    pcc = LORMETO.Basic.LORMETOProcessHelper.Start(lvShow[index].FilePath);
                     }
                 }
                 else
@@ -512,8 +514,8 @@ namespace PDFConverter
 
                 txtSelectPage.Width = selItem.Bounds.Width - btnSelectPage.Width - 5;
                 lsbSelectPage.Location = new Point(selItem.Bounds.X + lvShow.Location.X + 2, lsbSelectPage.Location.Y);
-                txtSelectPage.Location = new Point(selItem.Bounds.X + lvShow.Location.X + 4, lsbSelectPage.Location.Y);
-                btnSelectPage.Location = new Point(selItem.Bounds.X + selItem.Bounds.Width - btnSelectPage.Width + lvShow.Location.X + 2, lsbSelectPage.Location.Y);
+                txtSelectPage.Location = new Point(selItem.Bounds.X + lvShow.Location.X + 4, txtSelectPage.Location.Y);
+                btnSelectPage.Location = new Point(selItem.Bounds.X + selItem.Bounds.Width - btnSelectPage.Width + lvShow.Location.X + 2, btnSelectPage.Location.Y);
             }
             // 如果正在转换则重新设置转换进度条的位置
             if (IsConverting && lvShow.Items.Count>0)
@@ -615,7 +617,8 @@ namespace PDFConverter
                             foreach (int keyValue in dic.Keys)
                             {
                                 if ((startPage >= keyValue && startPage <= dic[keyValue]) ||
-                                    (endPage >= keyValue && endPage <= dic[keyValue]))
+                                    (endPage >= keyValue && endPage <= dic[keyValue]) ||
+                                    (startPage < keyValue && endPage > dic[keyValue]))
                                 {//区间值不重复
                                     isValidatePram = false;
                                     break;
@@ -958,7 +961,7 @@ namespace PDFConverter
             {
                 btnConvert.Enabled = true;
             }
-            btnConvert.Enabled = btnRemove.Enabled = btnClear.Enabled = true;
+            btnRemove.Enabled = btnClear.Enabled = true;
         }
 
         /// <summary>
@@ -1088,7 +1091,7 @@ namespace PDFConverter
             converterHandle.wHandle = prbConverting.Handle;
             converterHandle.temp = IntPtr.Zero;
             IntPtr converterHandlePtr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(ConverterHandle)));//结构体分配空间
-            Marshal.StructureToPtr(converterHandle, converterHandlePtr, true);//传参到非托管空间
+            Marshal.StructureToPtr(converterHandle, converterHandlePtr, false);//传参到非托管空间
             PDFConverter.ConvertDLL.SetConverterHandle(converterHandlePtr);
         }
         /// <summary>
@@ -1162,7 +1165,7 @@ namespace PDFConverter
                 //分配结构体空间
                 IntPtr touPtr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(ConverterUIOption)));
                 //传参到非托管空间
-                Marshal.StructureToPtr(cou, touPtr, true);
+                Marshal.StructureToPtr(cou, touPtr, false);
                 //设置转换进度条的状态
                 
                 Rectangle lvsb = lvShow.Items[i].SubItems[6].Bounds;
@@ -1204,8 +1207,17 @@ namespace PDFConverter
                 }
                 catch (Exception)
                 {
+                    if (Directory.Exists(cou.outputFile))
+                    {
+                        Directory.Delete(cou.outputFile, true);
+                    }
+                    lvShow[i].State = FileConvertState.FAILED;//转换失败
                     errFileList.Add(Path.GetFileNameWithoutExtension(cou.outputFile));
                     error++;
+                }
+                finally
+                {
+                    Marshal.FreeHGlobal(touPtr);
                 }
             }
             if (error <= 0)

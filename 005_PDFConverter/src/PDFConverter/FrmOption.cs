@@ -18,7 +18,7 @@ namespace PDFConverter
         int startX;
         int StartY;
         bool isChecked;
-        bool isOne = true;
+        bool isOne = false;
 
         #endregion
 
@@ -441,8 +441,8 @@ namespace PDFConverter
         private void rabHtmlImage_Click(object sender, EventArgs e)
         {
             NewRadioButton radioButton = sender as NewRadioButton;
-            // The first click only re-applies the state loaded from the file; every later click
-            // toggles it. This lets the single radio button act as an on/off switch, which a plain
+            // Every click, the first included (isOne starts false), toggles the state loaded from
+            // the file. This lets the single radio button act as an on/off switch, which a plain
             // radio button cannot do.
             if (isOne)
             {

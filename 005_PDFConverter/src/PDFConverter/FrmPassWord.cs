@@ -208,8 +208,8 @@ namespace PDFConverter
             if (!string.IsNullOrEmpty(pwd))
             {
                 int result = ConvertDLL.CheckEncryption(file.FilePath, "", pwd);
-                // Any result other than 0 or 4 leaves message empty, so the dialog still returns
-                // OK without setting file.UserPassword.
+                // Any result other than 0 or 4 means the password could not be checked, and the
+                // dialog stays open.
                 switch (result)
                 { 
                     //密码正确
@@ -219,6 +219,9 @@ namespace PDFConverter
                     //密码错误
                     case 4:
                         message = "\r\n\r\nPassword error!";
+                        break;
+                    default:
+                        message = "\r\n\r\nThe password can't be checked!";
                         break;
                 }
             }

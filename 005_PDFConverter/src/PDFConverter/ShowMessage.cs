@@ -82,6 +82,7 @@ namespace PDFConverter
 			// 
 			// timerOpacity
 			// 
+			this.timerOpacity.Enabled = true;
 			this.timerOpacity.Interval = 1;
 			this.timerOpacity.Tick += new System.EventHandler(this.timerOpacity_Tick);
 			// 
@@ -425,11 +426,14 @@ namespace PDFConverter
 		/// </summary>
 		protected override void OnPaintBackground(PaintEventArgs e)
 		{
-			Region r = new Region(this.ClientRectangle);
-			r.Exclude(new Rectangle(this.Middle_Panel.Location, this.Middle_Panel.ClientRectangle.Size));
-			r.Exclude(new Rectangle(this.Top_Panel.Location, this.Top_Panel.ClientRectangle.Size));
-			r.Exclude(new Rectangle(this.Buttom_Panel.Location, this.Buttom_Panel.ClientRectangle.Size));
-			e.Graphics.FillRegion(new SolidBrush(this.BackColor), r);
+			using (Region r = new Region(this.ClientRectangle))
+			using (SolidBrush brush = new SolidBrush(this.BackColor))
+			{
+				r.Exclude(new Rectangle(this.Middle_Panel.Location, this.Middle_Panel.ClientRectangle.Size));
+				r.Exclude(new Rectangle(this.Top_Panel.Location, this.Top_Panel.ClientRectangle.Size));
+				r.Exclude(new Rectangle(this.Buttom_Panel.Location, this.Buttom_Panel.ClientRectangle.Size));
+				e.Graphics.FillRegion(brush, r);
+			}
 		}
 
 		public String MessageTitle
@@ -732,17 +736,17 @@ namespace PDFConverter
 		bool isMouseDown = false;
 		/// <summary>
 		/// Starts a drag from any panel or the close button. The stored offset is the negated press
-		/// point inside the pressed control. Adding it to the screen cursor position later keeps
-		/// that point under the cursor. For a press at (40, 10) with the cursor at (500, 300), the
-		/// form moves to (460, 290). The offset is measured inside the sender, not the form, so the
-		/// form jumps by the sender's position within the form when the drag starts.
+		/// point within the form. Adding it to the screen cursor position later keeps that point
+		/// under the cursor. For a press at (40, 10) in the form with the cursor at (500, 300), the
+		/// form moves to (460, 290).
 		/// </summary>
 		private void panel3_MouseDown(object sender, MouseEventArgs e)
 		{
 			if (e.Button == MouseButtons.Left)
 			{
 				
-				mouseOffset = new Point(-e.X, -e.Y);
+				Point pressed = this.PointToClient(((Control)sender).PointToScreen(e.Location));
+				mouseOffset = new Point(-pressed.X, -pressed.Y);
 				isMouseDown = true;
                 
 			}

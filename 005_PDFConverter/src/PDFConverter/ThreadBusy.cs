@@ -33,9 +33,10 @@ namespace PDFConverter
                     _threadNum = value;
                     if (!_isBusy)
                     {
-                        // The flag is set before Start is called because Start does not return
-                        // until temp is cleared; setting it afterwards would leave it false while
-                        // the wait runs.
+                        // temp and the flag are set before Start is called because Start does not
+                        // return until temp is cleared; a Completed from another thread once the
+                        // flag is set is then never undone.
+                        temp = true;
                         _isBusy = true;
                         Start();
                     }
@@ -59,7 +60,6 @@ namespace PDFConverter
 
         static void Start()
         {
-	        temp =true;
             // Polls every 100 ms until another thread calls Completed by setting ThreadNum to zero
             // or less.
             while  (temp )

@@ -150,11 +150,17 @@ namespace ProjectInfoManager
             {
                 DataContractSerializer fmt = new DataContractSerializer(typeof(TSysSetInfo));
                 Stream s = new FileStream(UserSteFilePath, FileMode.Open, FileAccess.Read, FileShare.Read);
-                SysSetInfo.TSysSetInfo Temp = (SysSetInfo.TSysSetInfo)fmt.ReadObject(s);
-                // Replaces the whole struct, including paths and language arrays, so anything set
-                // earlier is overwritten.
-                SysUserSetInfo = Temp;
-                s.Close();
+                try
+                {
+                    SysSetInfo.TSysSetInfo Temp = (SysSetInfo.TSysSetInfo)fmt.ReadObject(s);
+                    // Replaces the whole struct, including paths and language arrays, so anything
+                    // set earlier is overwritten.
+                    SysUserSetInfo = Temp;
+                }
+                finally
+                {
+                    s.Close();
+                }
             }
             else
             {

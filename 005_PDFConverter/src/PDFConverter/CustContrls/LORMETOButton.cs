@@ -150,10 +150,11 @@ namespace  PDFConverter.CustContrls
         /// <param name="e"></param>
         protected override void OnMouseDown(MouseEventArgs e)
         {
-            // Selected is set on every press, whatever UseSelected says; this class never sets it
+            // Selected is set on a press only when UseSelected allows it; this class never sets it
             // back to false.
             IsMouseDown = true;
-            Selected = true;
+            if (UseSelected)
+                Selected = true;
             base.OnMouseDown(e);
         }
 
@@ -273,7 +274,8 @@ namespace  PDFConverter.CustContrls
             }
             if (offSetY < Padding.Top + 3)
                 offSetY = Padding.Top + 3;
-            e.Graphics.DrawString(Text, Font, new SolidBrush(ForeColor), new PointF(offSetX, offSetY));
+            using (SolidBrush brush = new SolidBrush(ForeColor))
+                e.Graphics.DrawString(Text, Font, brush, new PointF(offSetX, offSetY));
         }
 
         #endregion

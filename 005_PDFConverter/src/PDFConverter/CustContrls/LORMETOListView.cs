@@ -93,13 +93,14 @@ namespace PDFConverter.CustContrls
 
         /// <summary>
         /// Removes only from lstFile and leaves the ListViewItem alone. The width check reads
-        /// Items.Count at the moment of the call.
+        /// Items.Count at the moment of the call, before the caller removes the row, and gives the
+        /// pixels back once the rows left fit within ItemCount.
         /// </summary>
         public void RemoveAt(int index)
         {
             this.lstFile.RemoveAt(index);
 
-            if (this.Items.Count >= ItemCount && isAddWidth)
+            if (this.Items.Count <= ItemCount + 1 && isAddWidth)
             {
 
                 this.Columns[this.Columns.Count - 1].Width += 17;
@@ -216,10 +217,10 @@ namespace PDFConverter.CustContrls
                 if (this.Items.Count > 0)
                 {
                     // The header counts as one extra row here. With 20-pixel rows and 9 items the
-                    // total is 200, so at a Height of 200 or less the panel narrows by 17.
+                    // total is 200, so at a Height of 200 or less the panel narrows by 17, down to 0.
                     int IiemYCount = this.Items[0].Bounds.Height * (this.Items.Count + 1);
                     if (IiemYCount >= this.Height)
-                        w -= 17;
+                        w = Math.Max(0, w - 17);
                 }
                 this.panListViewHeader.Width = w;
                 this.panListViewHeader.Height = h;
@@ -235,22 +236,27 @@ namespace PDFConverter.CustContrls
             }
             else
             {
-                e.Graphics.FillRectangle(new SolidBrush(ColumnsHeaderBackColor), e.Bounds);
+                using (SolidBrush brush = new SolidBrush(ColumnsHeaderBackColor))
+                    e.Graphics.FillRectangle(brush, e.Bounds);
             }
 
             // LinearGradientBrush throws for a zero-width or zero-height rectangle. In that case
             // the catch drops only the divider line.
             try
             {
-                System.Drawing.Drawing2D.LinearGradientBrush pBrush = new System.Drawing.Drawing2D.LinearGradientBrush(e.Bounds, Color.FromArgb(44, 105, 140), Color.FromArgb(30, 135, 174), System.Drawing.Drawing2D.LinearGradientMode.Vertical);
-                System.Drawing.Drawing2D.LinearGradientBrush pBrush2 = new System.Drawing.Drawing2D.LinearGradientBrush(e.Bounds, Color.FromArgb(30, 135, 174), Color.FromArgb(44, 105, 140), System.Drawing.Drawing2D.LinearGradientMode.Vertical);
-                e.Graphics.DrawLine(new Pen(pBrush), e.Bounds.Right - 1, e.Bounds.Top, e.Bounds.Right - 1, (e.Bounds.Bottom - 1) / 2);
-                e.Graphics.DrawLine(new Pen(pBrush2), e.Bounds.Right - 1, (e.Bounds.Bottom - 1) / 2, e.Bounds.Right - 1, e.Bounds.Bottom - 1);
+                using (System.Drawing.Drawing2D.LinearGradientBrush pBrush = new System.Drawing.Drawing2D.LinearGradientBrush(e.Bounds, Color.FromArgb(44, 105, 140), Color.FromArgb(30, 135, 174), System.Drawing.Drawing2D.LinearGradientMode.Vertical))
+                using (System.Drawing.Drawing2D.LinearGradientBrush pBrush2 = new System.Drawing.Drawing2D.LinearGradientBrush(e.Bounds, Color.FromArgb(30, 135, 174), Color.FromArgb(44, 105, 140), System.Drawing.Drawing2D.LinearGradientMode.Vertical))
+                using (Pen pen = new Pen(pBrush), pen2 = new Pen(pBrush2))
+                {
+                    e.Graphics.DrawLine(pen, e.Bounds.Right - 1, e.Bounds.Top, e.Bounds.Right - 1, (e.Bounds.Bottom - 1) / 2);
+                    e.Graphics.DrawLine(pen2, e.Bounds.Right - 1, (e.Bounds.Bottom - 1) / 2, e.Bounds.Right - 1, e.Bounds.Bottom - 1);
+                }
             }
             catch { }
 
 
-            this.PrintString(e.Graphics, new SolidBrush(this.ForeColor), e.Header.Text, e.Bounds, e.Font);
+            using (SolidBrush brush = new SolidBrush(this.ForeColor))
+                this.PrintString(e.Graphics, brush, e.Header.Text, e.Bounds, e.Font);
             base.OnDrawColumnHeader(e);
         }
 
@@ -258,7 +264,8 @@ namespace PDFConverter.CustContrls
         {
             if (e.Item.Selected)
             {
-                e.Graphics.FillRectangle(new SolidBrush(this.SelectedColor), e.Bounds);
+                using (SolidBrush brush = new SolidBrush(this.SelectedColor))
+                    e.Graphics.FillRectangle(brush, e.Bounds);
             }
             // Shows PDF when there is no password, suo2 when a user password is set, and suo1
             // otherwise.
@@ -266,7 +273,8 @@ namespace PDFConverter.CustContrls
             Rectangle r = new Rectangle(new Point(5, e.Bounds.Y + 2), new Size(16, 16));
             e.Graphics.DrawImage(im, r);
             Rectangle R1 = new Rectangle(e.Bounds.X + r.X + r.Width, e.Bounds.Y, e.Bounds.Width - r.Width - r.X, e.Bounds.Height);
-            PrintString(e.Graphics, new SolidBrush(this.ForeColor), e.Item.Text, R1, this.Font);
+            using (SolidBrush brush = new SolidBrush(this.ForeColor))
+                PrintString(e.Graphics, brush, e.Item.Text, R1, this.Font);
         }
 
         protected override void OnDrawSubItem(DrawListViewSubItemEventArgs e)
@@ -300,12 +308,14 @@ namespace PDFConverter.CustContrls
                 Rectangle r = new Rectangle(new Point(e.Bounds.X + 1, e.Bounds.Y + 1), new Size(15, 15));
                 e.Graphics.DrawImage(im, r);
                 Rectangle R1 = new Rectangle(r.X + r.Width, e.Bounds.Y, e.Bounds.Width - r.Width, e.Bounds.Height);
-                PrintString(e.Graphics, new SolidBrush(this.ForeColor), e.SubItem.Text, R1, this.Font);
+                using (SolidBrush brush = new SolidBrush(this.ForeColor))
+                    PrintString(e.Graphics, brush, e.SubItem.Text, R1, this.Font);
                 return;
             }
 
 
-            PrintString(e.Graphics, new SolidBrush(this.ForeColor), e.SubItem.Text, e.Bounds, this.Font);
+            using (SolidBrush brush = new SolidBrush(this.ForeColor))
+                PrintString(e.Graphics, brush, e.SubItem.Text, e.Bounds, this.Font);
 
         }
 

@@ -221,7 +221,10 @@ namespace PDFConverter.CustContrls
                 y = Padding.Top + 3;
             }
             var _textPoint = new PointF(x, y);
-            e.Graphics.DrawString(Text, Font, new SolidBrush(ForeColor), _textPoint);
+            using (SolidBrush brush = new SolidBrush(ForeColor))
+            {
+                e.Graphics.DrawString(Text, Font, brush, _textPoint);
+            }
         }
         #endregion
     }
