@@ -106,12 +106,7 @@ namespace PDFConverter.Tests
                     typeof(FrmMain).GetProperty("IsConverting", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, true);
                     Thread convert = new Thread(() => typeof(FrmMain).GetMethod("StartConvert", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null));
                     convert.Start();
-                    ShowMessage message = null;
-                    for (int wait = 0; message == null && wait < 300; wait++)
-                    {
-                        Thread.Sleep(100);
-                        message = Application.OpenForms.OfType<ShowMessage>().FirstOrDefault();
-                    }
+                    ShowMessage message = TestSupport.WaitForMessage(300);
                     Assert.Contains("Convert successfully!", ((Label)TestSupport.Field(message, "Message_Label")).Text);
                     message.Invoke(new Action(message.Close));
                     Assert.True(convert.Join(10000));
@@ -173,12 +168,7 @@ namespace PDFConverter.Tests
                 double opacity = 0;
                 Thread closer = new Thread(() =>
                 {
-                    ShowMessage message = null;
-                    for (int wait = 0; message == null && wait < 50; wait++)
-                    {
-                        Thread.Sleep(100);
-                        message = Application.OpenForms.OfType<ShowMessage>().FirstOrDefault();
-                    }
+                    ShowMessage message = TestSupport.WaitForMessage(50);
                     if (message == null)
                     {
                         return;

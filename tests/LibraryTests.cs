@@ -158,21 +158,31 @@ namespace PDFConverter.Tests
             public Panel Body { get { return panBody; } }
         }
 
-        [Fact]
-        public void LoadsTextsFromTheLanguageAndPropertiesFromTheSkin()
+        /// <summary>
+        /// A SkinnedForm faced from one language file and one skin file, as Program.Main loads them.
+        /// </summary>
+        static SkinnedForm LoadFace(string languageFile, string skinFile)
         {
             string root = TestSupport.NewFolder();
             string lang = Directory.CreateDirectory(Path.Combine(root, "lang")).FullName;
             string skin = Directory.CreateDirectory(Path.Combine(root, "skins", "Blue")).FullName;
-            File.WriteAllText(Path.Combine(lang, "en.lan"), "<Language name=\"English\"><Form name=\"SkinnedForm\"><Properties><Text>Title</Text></Properties>"
-                + "<Controls><Control name=\"labInfo\"><Properties><Text>Hello</Text></Properties></Control></Controls></Form></Language>");
-            File.WriteAllText(Path.Combine(skin, "SkinnedForm.skin"), "<Form><Controls><Control name=\"panBody\"><Properties>"
-                + "<Dock type=\"Enum\">Fill</Dock><BackColor type=\"Color\">#102030</BackColor><Size type=\"Size\">40,30</Size></Properties></Control></Controls></Form>");
+            File.WriteAllText(Path.Combine(lang, "en.lan"), languageFile);
+            File.WriteAllText(Path.Combine(skin, "SkinnedForm.skin"), skinFile);
             FaceOption.LoadLanguages(lang);
             FaceOption.LoadSkins(Path.Combine(root, "skins"));
             FaceOption.SetInfo("blue", "english");
             SkinnedForm form = new SkinnedForm();
             FaceOption.LoadFaceForControl(form);
+            return form;
+        }
+
+        [Fact]
+        public void LoadsTextsFromTheLanguageAndPropertiesFromTheSkin()
+        {
+            SkinnedForm form = LoadFace("<Language name=\"English\"><Form name=\"SkinnedForm\"><Properties><Text>Title</Text></Properties>"
+                + "<Controls><Control name=\"labInfo\"><Properties><Text>Hello</Text></Properties></Control></Controls></Form></Language>",
+                "<Form><Controls><Control name=\"panBody\"><Properties>"
+                + "<Dock type=\"Enum\">Fill</Dock><BackColor type=\"Color\">#102030</BackColor><Size type=\"Size\">40,30</Size></Properties></Control></Controls></Form>");
             Assert.Equal("Title", form.Text);
             Assert.Equal("Hello", form.Info.Text);
             Assert.Equal(DockStyle.Fill, form.Body.Dock);
@@ -182,17 +192,9 @@ namespace PDFConverter.Tests
         [Fact]
         public void ANamelessLanguageFileIsSkippedAndARegionLeavesOutEntriesWithNoPoint()
         {
-            string root = TestSupport.NewFolder();
-            string lang = Directory.CreateDirectory(Path.Combine(root, "lang")).FullName;
-            string skin = Directory.CreateDirectory(Path.Combine(root, "skins", "Blue")).FullName;
-            File.WriteAllText(Path.Combine(lang, "none.lan"), "<Language><Form name=\"SkinnedForm\"><Properties><Text>Title</Text></Properties></Form></Language>");
-            File.WriteAllText(Path.Combine(skin, "SkinnedForm.skin"), "<Form><Controls><Control name=\"panBody\"><Properties>"
+            SkinnedForm form = LoadFace("<Language><Form name=\"SkinnedForm\"><Properties><Text>Title</Text></Properties></Form></Language>",
+                "<Form><Controls><Control name=\"panBody\"><Properties>"
                 + "<Region type=\"Region\">10,0;10,10;0,10;&amp;</Region></Properties></Control></Controls></Form>");
-            FaceOption.LoadLanguages(lang);
-            FaceOption.LoadSkins(Path.Combine(root, "skins"));
-            FaceOption.SetInfo("blue", "english");
-            SkinnedForm form = new SkinnedForm();
-            FaceOption.LoadFaceForControl(form);
             Assert.NotEqual("Title", form.Text);
             Assert.True(form.Body.Region.IsVisible(8, 5));
             Assert.False(form.Body.Region.IsVisible(2, 2));

@@ -1,6 +1,9 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using LORMETO.FaceManager;
 using Xunit;
 
@@ -32,6 +35,20 @@ namespace PDFConverter.Tests
         public static object Field(object owner, string name)
         {
             return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>
+        /// The first message window that opens within the given number of 100 ms waits, or null.
+        /// </summary>
+        public static ShowMessage WaitForMessage(int waits)
+        {
+            ShowMessage message = null;
+            for (int wait = 0; message == null && wait < waits; wait++)
+            {
+                Thread.Sleep(100);
+                message = Application.OpenForms.OfType<ShowMessage>().FirstOrDefault();
+            }
+            return message;
         }
 
         public static string NewFolder()
