@@ -409,7 +409,7 @@ namespace PDFConverter
                        
                     //用户输入无误密码,获取总页数
                     int pageNum = ConvertDLL.GetPDFPagesNum(lvShow[index].FilePath, "", lvShow[index].UserPassword);
-                        //X247N26 Item5：设置密码后现实总页数为密码解密后的总页数
+                        //设置密码后现实总页数为密码解密后的总页数
                     lvShow.Items[index].SubItems[(int)subItemFlag.TotalPages].Text = pageNum + "";
                     lvShow[index].Pages = pageNum;
                     lvShow.Items[index].ImageIndex = 2;
@@ -451,7 +451,7 @@ namespace PDFConverter
             if (selItem != null)
             {
                 int index = lvi.SubItems.IndexOf(selItem);
-                if (index == (int)subItemFlag.Status)//X247N26
+                if (index == (int)subItemFlag.Status)
                 {
                     if (File.Exists(lvShow[lvi.Index].FilePath))
                     {
@@ -752,7 +752,7 @@ namespace PDFConverter
                 if (selItem != null)
                 {
                     int index = lvi.SubItems.IndexOf(selItem);
-                    if (index == (int)subItemFlag.Status)//X247N26
+                    if (index == (int)subItemFlag.Status)
                     {
                         Cursor = Cursors.Hand;
                         return;
@@ -769,7 +769,7 @@ namespace PDFConverter
         }
 
         //选择不同的pdf时，进行对应的输出控制
-        //X247N26 Item4：选择多个pdf文件，输出类型不能自动改
+        //选择多个pdf文件，输出类型不能自动改
         private void lvShow_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (lvShow.SelectedItems.Count > 0)
