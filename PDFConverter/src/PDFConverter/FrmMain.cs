@@ -510,7 +510,7 @@ namespace PDFConverter
             ListViewItem.ListViewSubItem selItem = null;
             if (lvShow.SelectedItems.Count > 0)
             {
-                selItem = lvShow.SelectedItems[0].SubItems[4];
+                selItem = lvShow.SelectedItems[0].SubItems[(int)subItemFlag.SelectedPage];
 
                 txtSelectPage.Width = selItem.Bounds.Width - btnSelectPage.Width - 5;
                 lsbSelectPage.Location = new Point(selItem.Bounds.X + lvShow.Location.X + 2, lsbSelectPage.Location.Y);
@@ -520,7 +520,7 @@ namespace PDFConverter
             // 如果正在转换则重新设置转换进度条的位置
             if (IsConverting && lvShow.Items.Count>0)
             {
-                selItem = lvShow.Items[0].SubItems[6];
+                selItem = lvShow.Items[0].SubItems[(int)subItemFlag.Status];
                 prbConverting.Location = new Point(selItem.Bounds.X + 16, prbConverting.Location.Y);
                 prbConverting.Width = selItem.Bounds.Width - 2 * 2 - 16;
             }
@@ -575,7 +575,7 @@ namespace PDFConverter
             {
                 return;
             }
-            lvShow.Items[editIndex].SubItems[4].Text = "";
+            lvShow.Items[editIndex].SubItems[(int)subItemFlag.SelectedPage].Text = "";
             bool isValidatePram = true;
             Point lsb = txtSelectPage.Location;
             int x = lsb.X - lvShow.Location.X;
@@ -674,7 +674,7 @@ namespace PDFConverter
             {
                 lvShow[editIndex].SelectedPage = txtSelectPage.Text;
             }
-            lvShow.Items[editIndex].SubItems[4].Text = lvShow[editIndex].SelectedPage;
+            lvShow.Items[editIndex].SubItems[(int)subItemFlag.SelectedPage].Text = lvShow[editIndex].SelectedPage;
             txtSelectPage.Visible = false;
         }
 
@@ -1168,7 +1168,7 @@ namespace PDFConverter
                 Marshal.StructureToPtr(cou, touPtr, false);
                 //设置转换进度条的状态
                 
-                Rectangle lvsb = lvShow.Items[i].SubItems[6].Bounds;
+                Rectangle lvsb = lvShow.Items[i].SubItems[(int)subItemFlag.Status].Bounds;
                 prbConverting.Location = new Point(lvsb.X + 16, lvsb.Y);
                 prbConverting.Width = lvsb.Width - 2 * 2 - 16;
                 prbConverting.Height = lvsb.Height;

@@ -287,7 +287,7 @@ namespace PDFConverter.CustContrls
 
             // Column 6 is the status column. It shows a 15-pixel state icon with the text to its
             // right.
-            if (e.ColumnIndex == 6)
+            if (e.ColumnIndex == (int)subItemFlag.Status)
             {
                 Image im = null;
                 switch (this[e.ItemIndex].State)
