@@ -387,11 +387,11 @@ namespace LORMETO.Controls
                 {
                     // Vertically centred. With Height 37 and a text height of 12, y = 12.5 plus
                     // the pressed offset.
-                    _textPoint = new PointF((float)drawPoint, ((this.Height - drawSize.Height) / 2) + _downPix);
+                    _textPoint = new PointF(drawPoint, ((this.Height - drawSize.Height) / 2) + _downPix);
                     return;
                 }
             }
-            _textPoint = new PointF((float)drawPoint, ((this.Height - drawSize.Height) / 2));
+            _textPoint = new PointF(drawPoint, ((this.Height - drawSize.Height) / 2));
         }
 
 

@@ -106,8 +106,7 @@ namespace LORMETO.Controls
             // Only direct members of the collection are tested; nested children are not searched.
             foreach (Control item in con)
             {
-                var flag = func.Invoke(item);
-                if (flag)
+                if (func(item))
                 {
                     ctrl.Add(item);
                 }

@@ -14,12 +14,10 @@ namespace LORMETO.FaceManager
         /// <returns></returns>
         public static IPropertySet GetPropertySetFuc(string typeName)
         {
-            IPropertySet fuc = null;
             string autoName = "LORMETO.FaceManager.PropertyLoad." + typeName + "PropertySet";
             Type type = Type.GetType(autoName);
             ConstructorInfo classCreate = type.GetConstructor(Type.EmptyTypes);
-            fuc = (IPropertySet)classCreate.Invoke(null);
-            return fuc;
+            return (IPropertySet)classCreate.Invoke(null);
         }
     }
 }

@@ -284,8 +284,7 @@ namespace PDFConverter
                 if (EImage.Width < 1 || EImage.Height < 1)
                     return;
                 LORMETOListView tmpCon = (control as LORMETOListView);
-                Image tmpImage = GetPicBmpT(EImage);
-                tmpCon.ColumnsHeaderBackImg = tmpImage;
+                tmpCon.ColumnsHeaderBackImg = GetPicBmpT(EImage);
                 tmpCon.BackColor = ElementStyle.BackGroundColor;
                 tmpCon.ForeColor = ElementFont.EFontColor;
                 tmpCon.SelectedColor = ElementStyle.SelectColor;
@@ -637,9 +636,8 @@ namespace PDFConverter
                     tmpWidth = Eimage.Width / BtnShowStatCount;
                 else
                     tmpWidth = ElementPos.Width;
-                Bitmap Temp1;
-                KiCut(out Temp1, Sorcebmp, Eimage.left+(ENormal * tmpWidth), Eimage.Top,tmpWidth, Eimage.Height);
-                return Temp1;
+                KiCut(out Temp, Sorcebmp, Eimage.left+(ENormal * tmpWidth), Eimage.Top,tmpWidth, Eimage.Height);
+                return Temp;
             }
         }
 

@@ -112,8 +112,7 @@ namespace PDFConverter
 			switch (m.Msg)
 			{
 				case WM_SIZE:
-					IntPtr intptr1 = m.WParam;
-					int SizeValue = intptr1.ToInt32();
+					int SizeValue = m.WParam.ToInt32();
 					if (SizeValue == 0)
 					{
 						Double DoubleValue = 0.0;
@@ -140,8 +139,7 @@ namespace PDFConverter
 				// mouse.
 				ApiFunction.ReleaseCapture();
 
-				Control TheForm = this.TopLevelControl;
-				ApiFunction.SendMessage(TheForm.Handle, WindowsMessage.WM_SYSCOMMAND, 61458, 0);
+				ApiFunction.SendMessage(this.TopLevelControl.Handle, WindowsMessage.WM_SYSCOMMAND, 61458, 0);
 			}
 		}
 

@@ -367,7 +367,7 @@ namespace PDFConverter
             FrmReg regForm = new FrmReg();
             regForm.objMainForm = this;
             regForm.isLoad = true;
-            DialogResult dr = regForm.ShowDialog();
+            regForm.ShowDialog();
         }
         /// <summary>
         /// 打开选中的PDF文件
@@ -909,7 +909,7 @@ namespace PDFConverter
                         break;
                     }
                 }
-                if (result != true && File.Exists(flName[i]))
+                if (!result && File.Exists(flName[i]))
                 {
                     int checkState = ConvertDLL.CheckPDFFile(flName[i]);
                     fw.PrbValue = (int)(((i * 2.0 + 1) / (flName.Length * 2)) * 100);
@@ -926,7 +926,7 @@ namespace PDFConverter
                                 pdf.Size = fi.Length / 1024.0;
                                 pdf.Pages = ConvertDLL.GetPDFPagesNum(flName[i], "", "");
                                 pdf.OpType = FileTypes.WORD;//用于写输出类型
-                                pdf.HasPassword = (checkState == (int)CheckPDFResult.PDF_PASSWORD ? true : false);
+                                pdf.HasPassword = checkState == (int)CheckPDFResult.PDF_PASSWORD;
                                 pdf.SelectedPage = "All";
                                 pdf.FilePath = fi.FullName;
                                 pdf.State = FileConvertState.WAITING;
@@ -1255,7 +1255,7 @@ namespace PDFConverter
             {
                 if (list[i].Length < length)
                 {
-                    str += list[i].ToString()+"\n\r";
+                    str += list[i]+"\n\r";
                     continue;
                 }
                 str += list[i].Substring(0, (length <= 5 ? 1 : length - 5)) + "....\n\r";
@@ -1398,8 +1398,7 @@ namespace PDFConverter
             {
                 get
                 {
-                    Color clr = ColorTranslator.FromHtml("#444aa0");
-                    return clr;
+                    return ColorTranslator.FromHtml("#444aa0");
                 }
 
             }

@@ -89,7 +89,7 @@ namespace PDFConverter
                             // exactly.
                             if (item.Text == file.OpType.extensionName)
                             {
-                                ((NewRadioButton)item).Checked = true; ;
+                                ((NewRadioButton)item).Checked = true;
                             }
                         }
                         else
@@ -116,7 +116,7 @@ namespace PDFConverter
                             {
                                 // Stores the loaded state so that rabHtmlImage_Click can toggle
                                 // from it later.
-                                isChecked = file.IsIgnoreImages != 0 ? true : false;
+                                isChecked = file.IsIgnoreImages != 0;
                                 ((NewRadioButton)item).Checked = isChecked;
                             }
                         }
@@ -148,11 +148,11 @@ namespace PDFConverter
                             {
                                 if (item.Name == "ckbIgnoreImg")
                                 {
-                                    ((NewCheckButton)item).Checked = file.IsIgnoreImages != 0 ? true : false;
+                                    ((NewCheckButton)item).Checked = file.IsIgnoreImages != 0;
                                 }
                                 else if (item.Name == "ckbIgnoreLink")
                                 {
-                                    ((NewCheckButton)item).Checked = file.IsIgnoreHyperlinks != 0 ? true : false;
+                                    ((NewCheckButton)item).Checked = file.IsIgnoreHyperlinks != 0;
                                 }
 
                                 // The ignore-images and ignore-links options apply only to EPUB
@@ -282,7 +282,7 @@ namespace PDFConverter
                         else if (control is NewRadioButton)
                         {
                             NewRadioButton radioButton = control as NewRadioButton;
-                            isIgnoreImages = radioButton.Checked == true ? 1 : 0;
+                            isIgnoreImages = radioButton.Checked ? 1 : 0;
                         }
                     }
                 }
@@ -321,18 +321,18 @@ namespace PDFConverter
                         if (control is NewRadioButton && control.Name == "rabEpubType1")
                         {
                             NewRadioButton radioButton = control as NewRadioButton;
-                            epubType = radioButton.Checked == true ? 1 : 2;
+                            epubType = radioButton.Checked ? 1 : 2;
                         }
                         else if (control is NewCheckButton)
                         {
                             NewCheckButton checkButton = control as NewCheckButton;
                             if (control.Name == "ckbIgnoreImg")
                             {
-                                isIgnoreImages = checkButton.Checked == true ? 1 : 0;
+                                isIgnoreImages = checkButton.Checked ? 1 : 0;
                             }
                             else if (control.Name == "ckbIgnoreLink")
                             {
-                                isIgnoreHyperlinks = checkButton.Checked == true ? 1 : 0;
+                                isIgnoreHyperlinks = checkButton.Checked ? 1 : 0;
                             }
                         }
                     }

@@ -631,9 +631,6 @@ namespace PDFConverter
 		
 		private void Error_PicBox_VisibleChanged(object o, EventArgs e)
 		{
-			PictureBox p = (PictureBox)o;
-
-			bool b = p.Visible;
 		}
 		
 		private void ShowMsgfrm_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)

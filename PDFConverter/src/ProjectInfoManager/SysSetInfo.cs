@@ -152,10 +152,9 @@ namespace ProjectInfoManager
                 Stream s = new FileStream(UserSteFilePath, FileMode.Open, FileAccess.Read, FileShare.Read);
                 try
                 {
-                    SysSetInfo.TSysSetInfo Temp = (SysSetInfo.TSysSetInfo)fmt.ReadObject(s);
                     // Replaces the whole struct, including paths and language arrays, so anything
                     // set earlier is overwritten.
-                    SysUserSetInfo = Temp;
+                    SysUserSetInfo = (TSysSetInfo)fmt.ReadObject(s);
                 }
                 finally
                 {

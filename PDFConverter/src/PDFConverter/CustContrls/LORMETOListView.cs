@@ -58,7 +58,7 @@ namespace PDFConverter.CustContrls
                 ListViewItem[] items = new ListViewItem[files.Length];
                 for (int index = 0; index < files.Length; index++)
                 {
-                    PDFFile file = files[index] as PDFFile;
+                    PDFFile file = files[index];
                     if (file != null)
                     {
                         // Size counts as kilobytes below 1024. From 1024 it is divided by 1024 and

@@ -220,10 +220,9 @@ namespace PDFConverter.CustContrls
             {
                 y = Padding.Top + 3;
             }
-            var _textPoint = new PointF(x, y);
             using (SolidBrush brush = new SolidBrush(ForeColor))
             {
-                e.Graphics.DrawString(Text, Font, brush, _textPoint);
+                e.Graphics.DrawString(Text, Font, brush, new PointF(x, y));
             }
         }
         #endregion

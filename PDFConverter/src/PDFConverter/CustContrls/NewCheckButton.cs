@@ -141,7 +141,7 @@ namespace PDFConverter.CustContrls
             }
 
             Bitmap bmp = null;
-            if (Checked == false)
+            if (!Checked)
             {
                 if (Enabled)
                 {
