@@ -69,11 +69,11 @@ namespace LORMETO.Basic
         /// <summary>
         /// 移除图像背景色。
         /// </summary>
-        /// <param name="iamge">图片。</param>
+        /// <param name="image">图片。</param>
         /// <returns></returns>
-        public static Image SetTransparent(this Image iamge)
+        public static Image SetTransparent(this Image image)
         {
-            Bitmap map = new Bitmap(iamge);
+            Bitmap map = new Bitmap(image);
             // The top-left pixel is taken as the background color; every pixel with that exact
             // color becomes transparent.
             map.MakeTransparent(map.GetPixel(0, 0));

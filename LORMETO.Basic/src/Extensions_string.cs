@@ -54,7 +54,7 @@ namespace LORMETO.Basic
         /// <summary>
         /// Characters Windows forbids in file names, including both path separators.
         /// </summary>
-        private static char[] _illegaChar = { '\\', '/', ':', '*', '?', '"', '<', '>', '|'};
+        private static char[] _illegalChars = { '\\', '/', ':', '*', '?', '"', '<', '>', '|'};
         /// <summary>
         /// 移除字符串非法的文件名或路径中的非法字符。
         /// </summary>
@@ -65,7 +65,7 @@ namespace LORMETO.Basic
             StringBuilder builder = new StringBuilder();
             foreach (var item in src)
             {
-                if (!_illegaChar.Contains(item))
+                if (!_illegalChars.Contains(item))
                 {
                     builder.Append(item);
                 }

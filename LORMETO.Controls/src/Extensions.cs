@@ -18,10 +18,10 @@ namespace LORMETO.Controls
         /// </summary>
         public static void SetDoubleBuffered(this Control control,Boolean isDoubleBuffer)
         {
-            Type dgvType = control.GetType();
+            Type controlType = control.GetType();
             // DoubleBuffered is protected on Control. NonPublic lookup on the runtime type still
             // finds it because it is inherited.
-            PropertyInfo pi = dgvType.GetProperty("DoubleBuffered",BindingFlags.Instance | BindingFlags.NonPublic);
+            PropertyInfo pi = controlType.GetProperty("DoubleBuffered",BindingFlags.Instance | BindingFlags.NonPublic);
             pi.SetValue(control, isDoubleBuffer, null);
         }
 
@@ -122,12 +122,12 @@ namespace LORMETO.Controls
             // A non-public instance field with this name wins first. After that, only direct
             // children are matched by Name and the first match is returned. The result is null
             // when neither exists.
-            var prty = con.GetType().GetField(controlName,
+            var field = con.GetType().GetField(controlName,
                                 BindingFlags.NonPublic | BindingFlags.Instance);
             Control ctrl = null;
-            if (prty != null)
+            if (field != null)
             {
-                ctrl = prty.GetValue(con) as Control;
+                ctrl = field.GetValue(con) as Control;
             }
             else
             {

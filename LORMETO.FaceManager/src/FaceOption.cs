@@ -167,7 +167,7 @@ namespace LORMETO.FaceManager
                             //如果节点有指定类型则使用特殊处理类，不需要特殊处理的属性直接写值就可以了
                             if (propertyNode.Attributes["type"] != null)
                             {
-                                IPropertySet propertySet = PropertyFactory.GetPropertySetFuc(propertyNode.Attributes["type"].Value);
+                                IPropertySet propertySet = PropertyFactory.GetPropertySet(propertyNode.Attributes["type"].Value);
                                 propertySet.SetProperty(control, info, skinInfo, propertyNode);
                             }
                             else
@@ -188,14 +188,14 @@ namespace LORMETO.FaceManager
             }
             if (xnControls != null)
             {
-                foreach (XmlNode LCnode in xnControls.ChildNodes)
+                foreach (XmlNode childNode in xnControls.ChildNodes)
                 {
-                    if (LCnode.Attributes != null && LCnode.Attributes["name"] != null)
+                    if (childNode.Attributes != null && childNode.Attributes["name"] != null)
                     {
-                        Control LC = control.FindChild(LCnode.Attributes["name"].Value);
-                        if (LC != null)
+                        Control child = control.FindChild(childNode.Attributes["name"].Value);
+                        if (child != null)
                         {
-                            SetControlProperties(LC, LCnode, skinInfo);
+                            SetControlProperties(child, childNode, skinInfo);
                         }
                     }
                 }
@@ -215,17 +215,17 @@ namespace LORMETO.FaceManager
                 throw new Exception("Language directory not fould.");
             }
             //语言文件集合
-            string[] LNames = Directory.GetFiles(languagePath);
-            if (LNames.Length <= 0)
+            string[] languageFiles = Directory.GetFiles(languagePath);
+            if (languageFiles.Length <= 0)
             {
                 throw new Exception("Language files are damaged.");
             }
             _languages = new List<LanguageInfo>();
-            foreach (string LName in LNames)
+            foreach (string languageFile in languageFiles)
             {
-                if (Path.GetExtension(LName).ToLower().Equals(".lan"))
+                if (Path.GetExtension(languageFile).ToLower().Equals(".lan"))
                 {
-                    LanguageInfo info = LanguageInfo.GetLanguageInfoByXmlFile(LName);
+                    LanguageInfo info = LanguageInfo.GetLanguageInfoByXmlFile(languageFile);
                     if (info != null)
                     {
                         Languages.Add(info);
@@ -280,10 +280,10 @@ namespace LORMETO.FaceManager
             {
                 return;
             }
-            Form foneCon = con as Form;
-            if (foneCon != null && Icon != null)
+            Form form = con as Form;
+            if (form != null && Icon != null)
             {
-                foneCon.Icon = Icon;
+                form.Icon = Icon;
             }
             SetLanguage(con);//设置语言
             SetSkin(con);//替换皮肤

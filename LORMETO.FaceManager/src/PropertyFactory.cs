@@ -12,7 +12,7 @@ namespace LORMETO.FaceManager
         /// </summary>
         /// <param name="typeName">class name</param>
         /// <returns></returns>
-        public static IPropertySet GetPropertySetFuc(string typeName)
+        public static IPropertySet GetPropertySet(string typeName)
         {
             string autoName = "LORMETO.FaceManager.PropertyLoad." + typeName + "PropertySet";
             Type type = Type.GetType(autoName);

@@ -26,10 +26,10 @@ namespace LORMETO.MessagePro
             // a null or empty name is not caught here.
             ClearLog();
 
-            TextWriterTraceListener twtl = new TextWriterTraceListener(fileName);
+            TextWriterTraceListener listener = new TextWriterTraceListener(fileName);
             // Listeners are added and never removed, so calling this again keeps writing to every
             // earlier file as well.
-            Trace.Listeners.Add(twtl);
+            Trace.Listeners.Add(listener);
 
             // With auto-flush every line reaches the file at once, so the log stays complete even
             // if the process ends abruptly.

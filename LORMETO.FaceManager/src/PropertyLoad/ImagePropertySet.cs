@@ -16,7 +16,7 @@ namespace LORMETO.FaceManager.PropertyLoad
         /// </summary>
         protected static System.Drawing.Image GetImageByXml(SkinInfo skinInfo, XmlNode propertyNode)
         {
-            System.Drawing.Image img, img1;
+            System.Drawing.Image img, skinPicture;
             XmlNode pictureNode = propertyNode.SelectSingleNode("PictureName");
             if (pictureNode == null || string.IsNullOrEmpty(pictureNode.InnerText) || !System.IO.File.Exists(skinInfo.Directory + "\\" + pictureNode.InnerText))
             {
@@ -31,7 +31,7 @@ namespace LORMETO.FaceManager.PropertyLoad
                     System.Drawing.Image backPicture = System.Drawing.Image.FromFile(skinInfo.Directory + "\\" + pictureNode.InnerText);
                     skinInfo.SkinImages.Add(pictureNode.InnerText, backPicture);
                 }
-                img1 = skinInfo.SkinImages[pictureNode.InnerText];
+                skinPicture = skinInfo.SkinImages[pictureNode.InnerText];
             }
 
             XmlNode sourceNode = propertyNode.SelectSingleNode("Rectangle");
@@ -42,7 +42,7 @@ namespace LORMETO.FaceManager.PropertyLoad
             // Rectangle holds four comma-separated integers in the order x, y, width, height, for
             // example "0,0,32,16". Fewer than four values throws.
             string[] cutValues = sourceNode.InnerText.Split(new char[] { ',' });
-            img = img1.GetSubImages(Convert.ToInt32(cutValues[0]), Convert.ToInt32(cutValues[1]), Convert.ToInt32(cutValues[2]), Convert.ToInt32(cutValues[3]));
+            img = skinPicture.GetSubImages(Convert.ToInt32(cutValues[0]), Convert.ToInt32(cutValues[1]), Convert.ToInt32(cutValues[2]), Convert.ToInt32(cutValues[3]));
 
             XmlNode transparentNode = propertyNode.SelectSingleNode("NeedTransparent");
             if (transparentNode != null && !string.IsNullOrEmpty(transparentNode.InnerText) && transparentNode.InnerText.ToLower() == "true")

@@ -12,11 +12,11 @@ namespace LORMETO.FaceManager.PropertyLoad
         public void SetProperty(Control control, PropertyInfo property, SkinInfo skinInfo, XmlNode propertyNode)
         {
             // Format is "x,y,width,height".
-            string[] pitValues = propertyNode.InnerText.Trim().Split(new char[] { ',' });
-            int x = Convert.ToInt32(pitValues[0]);
-            int y = Convert.ToInt32(pitValues[1]);
-            int width = Convert.ToInt32(pitValues[2]);
-            int height = Convert.ToInt32(pitValues[3]);
+            string[] values = propertyNode.InnerText.Trim().Split(new char[] { ',' });
+            int x = Convert.ToInt32(values[0]);
+            int y = Convert.ToInt32(values[1]);
+            int width = Convert.ToInt32(values[2]);
+            int height = Convert.ToInt32(values[3]);
             Rectangle rectangle = new Rectangle(x, y, width, height);
             property.SetValue(control, rectangle, null);
         }

@@ -11,10 +11,10 @@ namespace LORMETO.FaceManager.PropertyLoad
         public void SetProperty(Control control, PropertyInfo property, SkinInfo skinInfo, XmlNode propertyNode)
         {
             // Format is "width,height", for example "300,200".
-            string[] pitValues = propertyNode.InnerText.Trim().Split(new char[] { ',' });
-            int x = Convert.ToInt32(pitValues[0]);
-            int y = Convert.ToInt32(pitValues[1]);
-            Size size = new Size(x, y);
+            string[] values = propertyNode.InnerText.Trim().Split(new char[] { ',' });
+            int width = Convert.ToInt32(values[0]);
+            int height = Convert.ToInt32(values[1]);
+            Size size = new Size(width, height);
             property.SetValue(control, size,null);
         }
     }
