@@ -45,7 +45,7 @@ namespace PDFConverter
         const int EDisabled = 3;
         const int BtnShowStatCount = 4;
 
-        const string LangNameTital = "I18n_lang_";
+        const string LangNamePrefix = "I18n_lang_";
 
         private RElement ParElementDefult = new RElement(){left=0,Top=0,Height=0,Width=0};
 
@@ -85,7 +85,7 @@ namespace PDFConverter
             public int StyleId;
         }
 
-        bool ElementVisable;
+        bool ElementVisible;
         bool ElementEnable;
         int PicGetTag;
         int ElementPicType;
@@ -174,9 +174,9 @@ namespace PDFConverter
         //加载并检查配置文件
         private bool LoadXmlPro()
         {
-            string strSkinPaht = XmlPath+FselSkin+"\\";
+            string strSkinPath = XmlPath+FselSkin+"\\";
 
-            string frmXmlStr = strSkinPaht + FCurrentFrm.Name + ".xml";
+            string frmXmlStr = strSkinPath + FCurrentFrm.Name + ".xml";
             //检查是否存在这个窗口所对应的配置文件
             if(!File.Exists(frmXmlStr))
                 return false;
@@ -196,12 +196,12 @@ namespace PDFConverter
             { 
                 XmlElement EItem = (XmlElement)ListItems.Item(i);
                 string tmpStr = EItem.GetAttribute("Id");
-                PicPathStr[i] = strSkinPaht+ EItem.GetAttribute("path");
+                PicPathStr[i] = strSkinPath+ EItem.GetAttribute("path");
                 // Example: language "en" with Type "png" gives I18n_lang_en.png in the skin
                 // folder, and the "path" attribute is ignored for that entry.
                 if (tmpStr == "2" && CurrLangStr!=null && CurrLangStr!="")
                 {
-                    PicPathStr[i] =strSkinPaht + LangNameTital + CurrLangStr + "." + EItem.GetAttribute("Type");
+                    PicPathStr[i] =strSkinPath + LangNamePrefix + CurrLangStr + "." + EItem.GetAttribute("Type");
                 }
             }
 
@@ -249,7 +249,7 @@ namespace PDFConverter
             // Bool fields start false. An entry that omits Enabled or Visible reuses the previous
             // control's values.
             control.Enabled = ElementEnable;
-            control.Visible = ElementVisable;
+            control.Visible = ElementVisible;
 
             // Every skinned control gets a font. Missing font keys fall back to the InitElFont
             // defaults.
@@ -336,7 +336,7 @@ namespace PDFConverter
         }
 
         //从Xml节点中获取指定控件的配置
-        private XmlNode GetSelXmlN(string p)
+        private XmlNode GetSelXmlN(string controlName)
         {
             // Returns the first entry whose Name attribute matches exactly, case included, or
             // null.
@@ -347,7 +347,7 @@ namespace PDFConverter
                 // Every child of FileS must be an element. A comment node there makes this cast
                 // throw.
                 XmlElement EItem=(XmlElement)nodeX;
-                if(EItem.GetAttribute("Name")==p)
+                if(EItem.GetAttribute("Name")==controlName)
                 {
                     selNodeX = nodeX;
                     break;
@@ -379,7 +379,7 @@ namespace PDFConverter
                 if (valueStr == "ShowCaption")
                     ElementShowCaption = Convert.ToBoolean(element.InnerText);
                 if (valueStr == "Visible") 
-                    ElementVisable = Convert.ToBoolean(element.InnerText);
+                    ElementVisible = Convert.ToBoolean(element.InnerText);
                 if (valueStr == "Left")
                     ElementPos.left =Convert.ToInt32(element.InnerText);
                 if (valueStr == "Top")
@@ -565,9 +565,9 @@ namespace PDFConverter
             ElementFont.EFrameColor = Color.Black;
         }
 
-        private void ClearData(bool p=false)
+        private void ClearData(bool clearAll=false)
         {
-            if(p)
+            if(clearAll)
             {
                 for (int i = 0; i < 3; i++)
                 {
@@ -589,7 +589,7 @@ namespace PDFConverter
                 ElementStyle.SelectColor = Color.Black;
                 ElementStyle.GridLineColor = Color.Black;
                 ElementStyle.StyleId = 0;
-                ElementVisable = false;
+                ElementVisible = false;
                 ElementEnable = false;
                 ElementPicType = 0;
                 PicGetTag = 0;
@@ -604,13 +604,13 @@ namespace PDFConverter
         }
 
         //设置控件指定状态下的图片
-        private Bitmap GetPicBmp(int ENormal, RElement Eimage)
+        private Bitmap GetPicBmp(int state, RElement image)
         {
             // PicName must be 1 to 3; 0, the field's default, throws IndexOutOfRangeException. An
-            // empty slot gives a null sheet, and KiCut returns null for it. The ENormal parameter
-            // hides the constant and carries the state index 0 to 3.
-            Bitmap Sorcebmp = PicArray[ElementPicType - 1];	
-            int tmpWidth = 0;
+            // empty slot gives a null sheet, and KiCut returns null for it. state is the frame
+            // index 0 to 3.
+            Bitmap sourceBmp = PicArray[ElementPicType - 1];	
+            int frameSize = 0;
             Bitmap Temp;
 
             // A non-zero PicGetTag means frames are stacked vertically; zero means they sit side
@@ -620,23 +620,23 @@ namespace PDFConverter
                 // Example: a strip 120 pixels high gives 30-pixel frames, so state 2 starts at Top
                 // + 60. If the height is not divisible by 4, the control's height is used as the
                 // frame size.
-                if (Eimage.Height % BtnShowStatCount == 0)
-                    tmpWidth = Eimage.Height / BtnShowStatCount;
+                if (image.Height % BtnShowStatCount == 0)
+                    frameSize = image.Height / BtnShowStatCount;
                 else 
-                    tmpWidth = ElementPos.Height;
+                    frameSize = ElementPos.Height;
                 
-                KiCut(out Temp,Sorcebmp,Eimage.left,Eimage.Top+ENormal * tmpWidth,Eimage.Width,tmpWidth);
+                KiCut(out Temp,sourceBmp,image.left,image.Top+state * frameSize,image.Width,frameSize);
                 return Temp;
             }
             else
             {
                 // Example: a strip 200 pixels wide gives 50-pixel frames, so the hover state
                 // starts at left + 50.
-                if (Eimage.Width % BtnShowStatCount == 0)
-                    tmpWidth = Eimage.Width / BtnShowStatCount;
+                if (image.Width % BtnShowStatCount == 0)
+                    frameSize = image.Width / BtnShowStatCount;
                 else
-                    tmpWidth = ElementPos.Width;
-                KiCut(out Temp, Sorcebmp, Eimage.left+(ENormal * tmpWidth), Eimage.Top,tmpWidth, Eimage.Height);
+                    frameSize = ElementPos.Width;
+                KiCut(out Temp, sourceBmp, image.left+(state * frameSize), image.Top,frameSize, image.Height);
                 return Temp;
             }
         }
@@ -645,11 +645,11 @@ namespace PDFConverter
         private Image GetPicBmpT(RElement EImage)
         {
             // Cuts the whole rectangle, with no state slicing.
-            Bitmap Sorcebmp = PicArray[ElementPicType - 1];
+            Bitmap sourceBmp = PicArray[ElementPicType - 1];
 
             Bitmap tmpImage;
 
-            KiCut(out tmpImage, Sorcebmp, EImage.left, EImage.Top, EImage.Width, EImage.Height);
+            KiCut(out tmpImage, sourceBmp, EImage.left, EImage.Top, EImage.Width, EImage.Height);
             return tmpImage;
         }
 

@@ -112,18 +112,18 @@ namespace PDFConverter
 			switch (m.Msg)
 			{
 				case WM_SIZE:
-					int SizeValue = m.WParam.ToInt32();
-					if (SizeValue == 0)
+					int sizeType = m.WParam.ToInt32();
+					if (sizeType == 0)
 					{
-						Double DoubleValue = 0.0;
+						Double opacity = 0.0;
 						Form form = null;
 						if (!this.TopLevel)
 						{
-							DoubleValue = 0.5;
+							opacity = 0.5;
 							form = this.TopLevelControl as Form;
 						}
 						form = (form == null) ? this : form;
-						form.Opacity = DoubleValue;
+						form.Opacity = opacity;
 						timer_start.Enabled = true;
 					}
 					break;

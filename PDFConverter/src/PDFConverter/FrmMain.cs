@@ -35,7 +35,7 @@ namespace PDFConverter
         int startX ,StartY;
         ListViewItem Uplvi;
         bool isConverting;
-        Thread thread1;
+        Thread convertThread;
 
         #endregion
 
@@ -131,11 +131,11 @@ namespace PDFConverter
                 btnPurchase.Visible = false;
 	        }
             UpdateTitleMiddle();
-            ReadDelegate fd = new ReadDelegate(FillDataTable);
+            UpdateCheckDelegate fd = new UpdateCheckDelegate(CheckForUpdate);
             fd.BeginInvoke(true, null, null);
         }
 
-        private void FillDataTable(bool isAutoUpdate = true)
+        private void CheckForUpdate(bool isAutoUpdate = true)
         {
             //检测是否更新
             if (ProjectInfoManager.SysUp.NeedUpdate()) // 需要更新
@@ -143,9 +143,9 @@ namespace PDFConverter
                 //检测文件是否存在，md5是否完整，存在需提示，如需要强制更新则删除重新下载
                 if (File.Exists(ProjectInfoManager.SysUp.tempUpdatePath + "\\" + ProjectInfoManager.SysUp.UpdateFile))
                 {
-                    String mdFile = ProjectInfoManager.SysUp.GetMD5(ProjectInfoManager.SysUp.tempUpdatePath + "\\" + ProjectInfoManager.SysUp.UpdateFile);
+                    String updateFileMD5 = ProjectInfoManager.SysUp.GetMD5(ProjectInfoManager.SysUp.tempUpdatePath + "\\" + ProjectInfoManager.SysUp.UpdateFile);
                     //MD5文件完整性检验
-                    if (mdFile == ProjectInfoManager.SysUp.UpdateMD5)
+                    if (updateFileMD5 == ProjectInfoManager.SysUp.UpdateMD5)
                     {
                         if (MsgBox.Show("", "\r\nYour current version is not the latest. \r\rUpdate now?", ShowMessage.MsgBtn.YesNo, ShowMessage.MsgPicBox.Question))
                         {
@@ -576,7 +576,7 @@ namespace PDFConverter
                 return;
             }
             lvShow.Items[editIndex].SubItems[(int)subItemFlag.SelectedPage].Text = "";
-            bool isValidatePram = true;
+            bool isValidPages = true;
             Point lsb = txtSelectPage.Location;
             int x = lsb.X - lvShow.Location.X;
             int y = lsb.Y - lvShow.Location.Y;
@@ -590,8 +590,8 @@ namespace PDFConverter
             try
             {
                 string[] pages = txtSelectPage.Text.Split(',');
-                List<int> para1 = new List<int>();//存放非区间值，即单独的数据
-                Dictionary<int, int> dic = new Dictionary<int, int>();//存放区间值
+                List<int> singlePages = new List<int>();//存放非区间值，即单独的数据
+                Dictionary<int, int> pageRanges = new Dictionary<int, int>();//存放区间值
                 foreach (string str in pages)
                 {
                     if (str.Contains("-"))//区间值
@@ -601,34 +601,34 @@ namespace PDFConverter
                         endPage = Convert.ToInt32(str.Substring(str.IndexOf('-') + 1));
                         if (startPage >= pageCount || startPage < 1 || endPage < 1 || endPage > pageCount || endPage <= startPage)
                         {//超出页码范围
-                            isValidatePram = false;
+                            isValidPages = false;
                             break;
                         }
                         else
                         {
-                            foreach (int tempPage in para1)
+                            foreach (int tempPage in singlePages)
                             {
                                 if (tempPage >= startPage && tempPage <= endPage)//非重复值
                                 {
-                                    isValidatePram = false;
+                                    isValidPages = false;
                                     break;
                                 }
                             }
-                            foreach (int keyValue in dic.Keys)
+                            foreach (int keyValue in pageRanges.Keys)
                             {
-                                if ((startPage >= keyValue && startPage <= dic[keyValue]) ||
-                                    (endPage >= keyValue && endPage <= dic[keyValue]) ||
-                                    (startPage < keyValue && endPage > dic[keyValue]))
+                                if ((startPage >= keyValue && startPage <= pageRanges[keyValue]) ||
+                                    (endPage >= keyValue && endPage <= pageRanges[keyValue]) ||
+                                    (startPage < keyValue && endPage > pageRanges[keyValue]))
                                 {//区间值不重复
-                                    isValidatePram = false;
+                                    isValidPages = false;
                                     break;
                                 }
                             }
-                            if (!isValidatePram)
+                            if (!isValidPages)
                             {
                                 break;
                             }
-                            dic.Add(startPage, endPage);
+                            pageRanges.Add(startPage, endPage);
                         }
                     }
                     else//单独的页面值
@@ -636,41 +636,41 @@ namespace PDFConverter
                         int page = Convert.ToInt32(str);
                         if (page < 1 || page > pageCount)
                         {
-                            isValidatePram = false;
+                            isValidPages = false;
                             break;
                         }
                         else
                         {
-                            if (para1.Contains(page))//不是非重复
+                            if (singlePages.Contains(page))//不是非重复
                             {
-                                isValidatePram = false;
+                                isValidPages = false;
                                 break;
                             }
-                            foreach (int keyValue in dic.Keys)
+                            foreach (int keyValue in pageRanges.Keys)
                             {
-                                if (page >= keyValue && page <= dic[keyValue])
+                                if (page >= keyValue && page <= pageRanges[keyValue])
                                 {
                                     //值不重复
-                                    isValidatePram = false;
+                                    isValidPages = false;
                                     break;
                                 }
                             }
-                            if (!isValidatePram)
+                            if (!isValidPages)
                             {
                                 break;
                             }
 
-                            para1.Add(page);
+                            singlePages.Add(page);
                         }
                     }
                 }
             }
             catch (System.Exception)
             {
-                isValidatePram = false;
+                isValidPages = false;
             }
             //更改选中参数
-            if (isValidatePram || txtSelectPage.Text == "All")
+            if (isValidPages || txtSelectPage.Text == "All")
             {
                 lvShow[editIndex].SelectedPage = txtSelectPage.Text;
             }
@@ -895,24 +895,24 @@ namespace PDFConverter
         private void FilesLoad(object frmLoad)
         {
             FrmWait fw = frmLoad as FrmWait;
-            String[] flName = filesSelect.FileNames;
+            String[] fileNames = filesSelect.FileNames;
             List<PDFFile> fileList = new List<PDFFile>();
             errorFilesName.Clear();
-            for (int i = 0; i < flName.Length; i++)
+            for (int i = 0; i < fileNames.Length; i++)
             {
                 bool result = false;
                 for (int j = 0; j < lvShow.Items.Count; j++)//用户添加同样文件则不添加
                 {
-                    if (lvShow[j].FilePath == flName[i])
+                    if (lvShow[j].FilePath == fileNames[i])
                     {
                         result = true;
                         break;
                     }
                 }
-                if (!result && File.Exists(flName[i]))
+                if (!result && File.Exists(fileNames[i]))
                 {
-                    int checkState = ConvertDLL.CheckPDFFile(flName[i]);
-                    fw.PrbValue = (int)(((i * 2.0 + 1) / (flName.Length * 2)) * 100);
+                    int checkState = ConvertDLL.CheckPDFFile(fileNames[i]);
+                    fw.PrbValue = (int)(((i * 2.0 + 1) / (fileNames.Length * 2)) * 100);
 
                     switch (checkState)
                     {
@@ -920,23 +920,23 @@ namespace PDFConverter
                         case (int)CheckPDFResult.PDF_PASSWORD://加密PDF文件
                         case (int)CheckPDFResult.PDF_REPAIRERROR://修复文件
                             {
-                                FileInfo fi = new FileInfo(flName[i]);
+                                FileInfo fi = new FileInfo(fileNames[i]);
                                 PDFFile pdf = new PDFFile();
-                                pdf.FileName = Path.GetFileNameWithoutExtension(flName[i]);//用于写文件名
+                                pdf.FileName = Path.GetFileNameWithoutExtension(fileNames[i]);//用于写文件名
                                 pdf.Size = fi.Length / 1024.0;
-                                pdf.Pages = ConvertDLL.GetPDFPagesNum(flName[i], "", "");
+                                pdf.Pages = ConvertDLL.GetPDFPagesNum(fileNames[i], "", "");
                                 pdf.OpType = FileTypes.WORD;//用于写输出类型
                                 pdf.HasPassword = checkState == (int)CheckPDFResult.PDF_PASSWORD;
                                 pdf.SelectedPage = "All";
                                 pdf.FilePath = fi.FullName;
                                 pdf.State = FileConvertState.WAITING;
-                                fw.PrbValue = (int)(((i * 2.0 + 2) / (flName.Length * 2)) * 100);
+                                fw.PrbValue = (int)(((i * 2.0 + 2) / (fileNames.Length * 2)) * 100);
                                 fileList.Add(pdf);
                                 break;
                             }
                         case (int)CheckPDFResult.PDF_OTHERERROR://其他错误文件
-                            fw.PrbValue = (int)(((i * 2.0 + 2) / (flName.Length * 2)) * 100);
-                            errorFilesName.Add(Path.GetFileNameWithoutExtension(flName[i]));
+                            fw.PrbValue = (int)(((i * 2.0 + 2) / (fileNames.Length * 2)) * 100);
+                            errorFilesName.Add(Path.GetFileNameWithoutExtension(fileNames[i]));
                             break;
                         default:
                             break;
@@ -997,7 +997,7 @@ namespace PDFConverter
         {
             if (lvShow.Items.Count > 0 && MsgBox.Show("", "\r\n\r\nAre you sure to clear all the files?", ShowMessage.MsgBtn.YesNo, ShowMessage.MsgPicBox.Question))
             {
-                lvShow.RemovrAll();
+                lvShow.RemoveAll();
                 while (lvShow.Items.Count>0)
                 {
                     lvShow.Items.RemoveAt(0);
@@ -1083,9 +1083,9 @@ namespace PDFConverter
             {
                 btnRegist_Click(btnRegist, new EventArgs());
             }
-            thread1 = new Thread(new ThreadStart(StartConvert));
+            convertThread = new Thread(new ThreadStart(StartConvert));
             IsConverting = true;
-            thread1.Start();
+            convertThread.Start();
            
             ConverterHandle converterHandle;
             converterHandle.wHandle = prbConverting.Handle;
@@ -1108,15 +1108,15 @@ namespace PDFConverter
             {
                 //检查判断用户选择的输出路径是否已经存在
                 String[] sArray = outputPath.Split('\\');
-                string fileExe = sArray[sArray.Length - 1];
+                string folderName = sArray[sArray.Length - 1];
                 string pathFirst = outputPath.Substring(0, outputPath.LastIndexOf('\\'));
                 if (pathFirst[pathFirst.Length - 1] != '\\')
                 { pathFirst += '\\'; }
-                fileName = pathFirst + fileExe;
+                fileName = pathFirst + folderName;
 
                 while (Directory.Exists(fileName))
                 {
-                    fileName = pathFirst + fileExe + "(" + iCount + ")";
+                    fileName = pathFirst + folderName + "(" + iCount + ")";
                     iCount++;
                 }
             }
@@ -1124,15 +1124,15 @@ namespace PDFConverter
             {
                 String sDir = Path.GetDirectoryName(outputPath);
                 String sFileName = Path.GetFileNameWithoutExtension(outputPath);
-                String sEver = Path.GetExtension(outputPath);
+                String sExtension = Path.GetExtension(outputPath);
                 if (outputPath[outputPath.Length - 1] != '\\')
                 {
                     sDir += '\\';
                 }
-                fileName = sDir + sFileName + sEver;
+                fileName = sDir + sFileName + sExtension;
                 while (File.Exists(fileName))//cs名字处理
                 {
-                    fileName = sDir + sFileName + "(" + iCount + ")" + sEver;
+                    fileName = sDir + sFileName + "(" + iCount + ")" + sExtension;
                     iCount++;
                 }
             }
@@ -1151,27 +1151,27 @@ namespace PDFConverter
             {
                 lvShow.Refresh();//防止状态更新不了
                 //建立配置文件
-                ConverterUIOption cou = lvShow[i].CreateOption(ckbSaveSource.Checked ? Path.GetDirectoryName(lvShow[i].FilePath) : txtOutPath.Text);
+                ConverterUIOption option = lvShow[i].CreateOption(ckbSaveSource.Checked ? Path.GetDirectoryName(lvShow[i].FilePath) : txtOutPath.Text);
                 //检查是否加了密码
                 if (lvShow[i].HasPassword && lvShow[i].UserPassword==null)
                 {
                     lvShow[i].State = FileConvertState.FAILED;//转换失败
-                    lockFileList.Add(Path.GetFileNameWithoutExtension (cou.outputFile));
+                    lockFileList.Add(Path.GetFileNameWithoutExtension (option.outputFile));
                     error++;
                     continue;
                 }
                 //设置转换文件存储目录
-                cou.outputFile = GetFileName(cou.outputFile, lvShow[i].OpType);
+                option.outputFile = GetFileName(option.outputFile, lvShow[i].OpType);
                 //分配结构体空间
-                IntPtr touPtr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(ConverterUIOption)));
+                IntPtr optionPtr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(ConverterUIOption)));
                 //传参到非托管空间
-                Marshal.StructureToPtr(cou, touPtr, false);
+                Marshal.StructureToPtr(option, optionPtr, false);
                 //设置转换进度条的状态
                 
-                Rectangle lvsb = lvShow.Items[i].SubItems[(int)subItemFlag.Status].Bounds;
-                prbConverting.Location = new Point(lvsb.X + 16, lvsb.Y);
-                prbConverting.Width = lvsb.Width - 2 * 2 - 16;
-                prbConverting.Height = lvsb.Height;
+                Rectangle statusBounds = lvShow.Items[i].SubItems[(int)subItemFlag.Status].Bounds;
+                prbConverting.Location = new Point(statusBounds.X + 16, statusBounds.Y);
+                prbConverting.Width = statusBounds.Width - 2 * 2 - 16;
+                prbConverting.Height = statusBounds.Height;
                 prbConverting.Value = 0;
                 prbConverting.Visible = true;
                 try
@@ -1179,13 +1179,13 @@ namespace PDFConverter
                     lvShow[i].State = FileConvertState.CONVERTING;//正在转换
                     if (lvShow[i].OpType.id == FileTypes.IMAGE.id || lvShow[i].OpType.id == FileTypes.HTML.id)
                     {
-                        if (!Directory.Exists(cou.outputFile))//创建输出目录
+                        if (!Directory.Exists(option.outputFile))//创建输出目录
                         {
-                            Directory.CreateDirectory(cou.outputFile);
+                            Directory.CreateDirectory(option.outputFile);
                         }
                     }
                     //开始转换
-                    int flag = ConvertDLL.PDFConverter(touPtr, lvShow[i].OpType.id);//调用PDF输出转换通用接口
+                    int flag = ConvertDLL.PDFConverter(optionPtr, lvShow[i].OpType.id);//调用PDF输出转换通用接口
                     if (flag == 0)
                     {
                         prbConverting.Value = 100;
@@ -1194,12 +1194,12 @@ namespace PDFConverter
                     else
                     {
                         //转换失败时删除已创建的输出目录
-                        if (Directory.Exists(cou.outputFile))
+                        if (Directory.Exists(option.outputFile))
                         {
-                            Directory.Delete(cou.outputFile, true);
+                            Directory.Delete(option.outputFile, true);
                         }
                         lvShow[i].State = FileConvertState.FAILED;//转换失败
-                        errFileList.Add(Path.GetFileNameWithoutExtension(cou.outputFile));
+                        errFileList.Add(Path.GetFileNameWithoutExtension(option.outputFile));
                         
                         error++;
                     }
@@ -1207,17 +1207,17 @@ namespace PDFConverter
                 }
                 catch (Exception)
                 {
-                    if (Directory.Exists(cou.outputFile))
+                    if (Directory.Exists(option.outputFile))
                     {
-                        Directory.Delete(cou.outputFile, true);
+                        Directory.Delete(option.outputFile, true);
                     }
                     lvShow[i].State = FileConvertState.FAILED;//转换失败
-                    errFileList.Add(Path.GetFileNameWithoutExtension(cou.outputFile));
+                    errFileList.Add(Path.GetFileNameWithoutExtension(option.outputFile));
                     error++;
                 }
                 finally
                 {
-                    Marshal.FreeHGlobal(touPtr);
+                    Marshal.FreeHGlobal(optionPtr);
                 }
             }
             if (error <= 0)
@@ -1269,7 +1269,7 @@ namespace PDFConverter
         {
             PDFConverter.ConvertDLL.SetStopConverter(1);    // stop the convert operation
             IsConverting = false;
-            thread1 = null;
+            convertThread = null;
             prbConverting.Visible = false;
             prbConverting.Value = 0;
         }
@@ -1376,7 +1376,7 @@ namespace PDFConverter
 
         private void uToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ReadDelegate fd = new ReadDelegate(FillDataTable);
+            UpdateCheckDelegate fd = new UpdateCheckDelegate(CheckForUpdate);
             fd.BeginInvoke(false,null, null);
         }
 
@@ -1403,6 +1403,6 @@ namespace PDFConverter
 
             }
         }
-        private delegate void ReadDelegate(bool isAutoUpdate);
+        private delegate void UpdateCheckDelegate(bool isAutoUpdate);
     }
 }

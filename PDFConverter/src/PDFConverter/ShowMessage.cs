@@ -101,9 +101,9 @@ namespace PDFConverter
 			this.Buttom_Panel.Name = "Buttom_Panel";
 			this.Buttom_Panel.Size = new System.Drawing.Size(357, 45);
 			this.Buttom_Panel.TabIndex = 53;
-			this.Buttom_Panel.MouseDown += new System.Windows.Forms.MouseEventHandler(this.panel3_MouseDown);
-			this.Buttom_Panel.MouseMove += new System.Windows.Forms.MouseEventHandler(this.panel3_MouseMove);
-			this.Buttom_Panel.MouseUp += new System.Windows.Forms.MouseEventHandler(this.panel3_MouseUp);
+			this.Buttom_Panel.MouseDown += new System.Windows.Forms.MouseEventHandler(this.Panel_MouseDown);
+			this.Buttom_Panel.MouseMove += new System.Windows.Forms.MouseEventHandler(this.Panel_MouseMove);
+			this.Buttom_Panel.MouseUp += new System.Windows.Forms.MouseEventHandler(this.Panel_MouseUp);
 			// 
 			// Continue_Button
 			// 
@@ -194,9 +194,9 @@ namespace PDFConverter
 			this.Middle_Panel.Name = "Middle_Panel";
 			this.Middle_Panel.Size = new System.Drawing.Size(357, 210);
 			this.Middle_Panel.TabIndex = 54;
-			this.Middle_Panel.MouseDown += new System.Windows.Forms.MouseEventHandler(this.panel3_MouseDown);
-			this.Middle_Panel.MouseMove += new System.Windows.Forms.MouseEventHandler(this.panel3_MouseMove);
-			this.Middle_Panel.MouseUp += new System.Windows.Forms.MouseEventHandler(this.panel3_MouseUp);
+			this.Middle_Panel.MouseDown += new System.Windows.Forms.MouseEventHandler(this.Panel_MouseDown);
+			this.Middle_Panel.MouseMove += new System.Windows.Forms.MouseEventHandler(this.Panel_MouseMove);
+			this.Middle_Panel.MouseUp += new System.Windows.Forms.MouseEventHandler(this.Panel_MouseUp);
 			// 
 			// Open_Button
 			// 
@@ -285,9 +285,9 @@ namespace PDFConverter
 			this.Top_Panel.Name = "Top_Panel";
 			this.Top_Panel.Size = new System.Drawing.Size(357, 35);
 			this.Top_Panel.TabIndex = 52;
-			this.Top_Panel.MouseDown += new System.Windows.Forms.MouseEventHandler(this.panel3_MouseDown);
-			this.Top_Panel.MouseMove += new System.Windows.Forms.MouseEventHandler(this.panel3_MouseMove);
-			this.Top_Panel.MouseUp += new System.Windows.Forms.MouseEventHandler(this.panel3_MouseUp);
+			this.Top_Panel.MouseDown += new System.Windows.Forms.MouseEventHandler(this.Panel_MouseDown);
+			this.Top_Panel.MouseMove += new System.Windows.Forms.MouseEventHandler(this.Panel_MouseMove);
+			this.Top_Panel.MouseUp += new System.Windows.Forms.MouseEventHandler(this.Panel_MouseUp);
 			// 
 			// Close_Button
 			// 
@@ -298,9 +298,9 @@ namespace PDFConverter
 			this.Close_Button.TabIndex = 43;
 			this.Close_Button.TabStop = false;
 			this.Close_Button.Click += new System.EventHandler(this.Exit_Btn_Click);
-			this.Close_Button.MouseDown += new System.Windows.Forms.MouseEventHandler(this.panel3_MouseDown);
-			this.Close_Button.MouseMove += new System.Windows.Forms.MouseEventHandler(this.panel3_MouseMove);
-			this.Close_Button.MouseUp += new System.Windows.Forms.MouseEventHandler(this.panel3_MouseUp);
+			this.Close_Button.MouseDown += new System.Windows.Forms.MouseEventHandler(this.Panel_MouseDown);
+			this.Close_Button.MouseMove += new System.Windows.Forms.MouseEventHandler(this.Panel_MouseMove);
+			this.Close_Button.MouseUp += new System.Windows.Forms.MouseEventHandler(this.Panel_MouseUp);
 			// 
 			// Title_Label
 			// 
@@ -737,7 +737,7 @@ namespace PDFConverter
 		/// under the cursor. For a press at (40, 10) in the form with the cursor at (500, 300), the
 		/// form moves to (460, 290).
 		/// </summary>
-		private void panel3_MouseDown(object sender, MouseEventArgs e)
+		private void Panel_MouseDown(object sender, MouseEventArgs e)
 		{
 			if (e.Button == MouseButtons.Left)
 			{
@@ -750,11 +750,11 @@ namespace PDFConverter
 		}
 
 		/// <summary>
-		/// Moves the form only while a left-button drag started by panel3_MouseDown is active. It
+		/// Moves the form only while a left-button drag started by Panel_MouseDown is active. It
 		/// uses Control.MousePosition rather than e.Location, so moving over other controls does
 		/// not distort the result.
 		/// </summary>
-		private void panel3_MouseMove(object sender, MouseEventArgs e)
+		private void Panel_MouseMove(object sender, MouseEventArgs e)
 		{
 			if (isMouseDown)
 			{
@@ -764,7 +764,7 @@ namespace PDFConverter
 			}
 		}
 
-		private void panel3_MouseUp(object sender, MouseEventArgs e)
+		private void Panel_MouseUp(object sender, MouseEventArgs e)
 		{
 			if (e.Button == MouseButtons.Left)
 			{
@@ -773,7 +773,7 @@ namespace PDFConverter
 			}
 		}
 		private int  startX,StartY;
-		private void panel3_Scroll(object sender, System.Windows.Forms.ScrollEventArgs e)
+		private void Panel_Scroll(object sender, System.Windows.Forms.ScrollEventArgs e)
 		{
 			this.Refresh();
 		}

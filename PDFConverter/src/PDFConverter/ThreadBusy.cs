@@ -33,10 +33,10 @@ namespace PDFConverter
                     _threadNum = value;
                     if (!_isBusy)
                     {
-                        // temp and the flag are set before Start is called because Start does not
-                        // return until temp is cleared; a Completed from another thread once the
-                        // flag is set is then never undone.
-                        temp = true;
+                        // _waiting and the flag are set before Start is called because Start does
+                        // not return until _waiting is cleared; a Completed from another thread
+                        // once the flag is set is then never undone.
+                        _waiting = true;
                         _isBusy = true;
                         Start();
                     }
@@ -55,14 +55,14 @@ namespace PDFConverter
 
         static void Completed()
         {
-	        temp =false;
+	        _waiting =false;
         }
 
         static void Start()
         {
             // Polls every 100 ms until another thread calls Completed by setting ThreadNum to zero
             // or less.
-            while  (temp )
+            while  (_waiting )
 	        {
                 Thread.Sleep(100);
 	        }
@@ -75,12 +75,12 @@ namespace PDFConverter
         /// </summary>
         public static void StartWork(DoWorkEventHandler startFunc, RunWorkerCompletedEventHandler completedFunc)
         {
-            BackgroundWorker bkgrndWkr = new BackgroundWorker();
-            bkgrndWkr.DoWork += startFunc.Invoke;
-            bkgrndWkr.RunWorkerCompleted += completedFunc.Invoke;
-            bkgrndWkr.RunWorkerAsync();
+            BackgroundWorker worker = new BackgroundWorker();
+            worker.DoWork += startFunc.Invoke;
+            worker.RunWorkerCompleted += completedFunc.Invoke;
+            worker.RunWorkerAsync();
         }
-        static bool temp;
+        static bool _waiting;
 
     }
 }

@@ -30,7 +30,7 @@ namespace ProjectInfoManager
         }
         /// <summary>
         /// Saved with DataContractSerializer, which uses the field names as element names in the
-        /// file. Renaming a field changes what LoadSteup reads back.
+        /// file. Renaming a field changes what LoadSetup reads back.
         /// </summary>
         [Serializable]
         public struct TSysSetInfo
@@ -63,7 +63,7 @@ namespace ProjectInfoManager
         #region 读、写配置文件信息
         public static TSysSetInfo SysUserSetInfo = new TSysSetInfo();//系统配置信息结构
 
-        public static string UserSteFilePath = string.Empty;//用户配置文件路径
+        public static string UserSetFilePath = string.Empty;//用户配置文件路径
 
         //取	加载语言类型
         internal static void LoadLangType()
@@ -72,14 +72,14 @@ namespace ProjectInfoManager
             string LangStr = SysUserSetInfo.ApPathStr + @"lang";
             if (!Directory.Exists(LangStr)) return;
             DirectoryInfo dcLang = new DirectoryInfo(LangStr);
-            FileInfo[] fle = dcLang.GetFiles();
+            FileInfo[] files = dcLang.GetFiles();
             // The first pass counts ".Lan" files to size the arrays and the second pass fills
             // them. The match is case-sensitive, so ".lan" is skipped. LangArr, LangArrCaption and
             // SinkArrCaption share the same indexes.
             int i = 0;
-            foreach (FileInfo Files in fle)
+            foreach (FileInfo file in files)
             {
-                if (Path.GetExtension(Files.ToString()) == ".Lan")
+                if (Path.GetExtension(file.ToString()) == ".Lan")
                 {
                     i++;
                 }
@@ -89,20 +89,20 @@ namespace ProjectInfoManager
             SysUserSetInfo.SinkArrCaption = new string[i];
             i = 0;
             string FileName;
-            StringList GetLangName;
-            foreach (FileInfo Files in fle)
+            StringList langFile;
+            foreach (FileInfo file in files)
             {
-                if (Path.GetExtension(Files.ToString()) == ".Lan")
+                if (Path.GetExtension(file.ToString()) == ".Lan")
                 {
-                    FileName = Path.GetFileName(Files.ToString());
-                    SysUserSetInfo.LangArr[i] = Path.GetFileNameWithoutExtension(Files.ToString());
-                    GetLangName = new StringList();
+                    FileName = Path.GetFileName(file.ToString());
+                    SysUserSetInfo.LangArr[i] = Path.GetFileNameWithoutExtension(file.ToString());
+                    langFile = new StringList();
                     // Windows paths ignore case, so "Lang" here and "lang" above name the same
                     // folder.
-                    GetLangName.LoadFromFile(SysUserSetInfo.ApPathStr + "\\Lang\\" + FileName);
-                    SysUserSetInfo.LangArrCaption[i] = GetLangName.GetValue("LangName");
-                    SysUserSetInfo.SinkArrCaption[i] = GetLangName.GetValue("SkinName_Default");
-                    GetLangName.Dispose();
+                    langFile.LoadFromFile(SysUserSetInfo.ApPathStr + "\\Lang\\" + FileName);
+                    SysUserSetInfo.LangArrCaption[i] = langFile.GetValue("LangName");
+                    SysUserSetInfo.SinkArrCaption[i] = langFile.GetValue("SkinName_Default");
+                    langFile.Dispose();
                     i++;
                 }
             }
@@ -129,7 +129,7 @@ namespace ProjectInfoManager
             }
         }
         //取	保存系统设置信息
-        internal static void SaveSteup()
+        internal static void SaveSetup()
         {
             DataContractSerializer fmt = new DataContractSerializer(typeof(TSysSetInfo));
 
@@ -139,17 +139,17 @@ namespace ProjectInfoManager
             }
 
             // FileMode.Create overwrites any existing file.
-            Stream s = new FileStream(UserSteFilePath, FileMode.Create, FileAccess.Write, FileShare.None);
+            Stream s = new FileStream(UserSetFilePath, FileMode.Create, FileAccess.Write, FileShare.None);
             fmt.WriteObject(s, SysUserSetInfo);
             s.Close();
         }
         //取	加载系统设置信息
-        internal static void LoadSteup()
+        internal static void LoadSetup()
         {
-            if (File.Exists(UserSteFilePath))
+            if (File.Exists(UserSetFilePath))
             {
                 DataContractSerializer fmt = new DataContractSerializer(typeof(TSysSetInfo));
-                Stream s = new FileStream(UserSteFilePath, FileMode.Open, FileAccess.Read, FileShare.Read);
+                Stream s = new FileStream(UserSetFilePath, FileMode.Open, FileAccess.Read, FileShare.Read);
                 try
                 {
                     // Replaces the whole struct, including paths and language arrays, so anything

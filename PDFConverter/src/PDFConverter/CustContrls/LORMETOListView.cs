@@ -67,7 +67,7 @@ namespace PDFConverter.CustContrls
                         string size = files[index].Size >= 1024 ? string.Format("{0:F}", files[index].Size / 1024) + " MB" : string.Format("{0:F}", files[index].Size) + " KB";
                         // Numbering continues from the rows already present. With 3 rows, a batch
                         // of 2 is numbered 4 and 5.
-                        string[] Arry = new string[] {
+                        string[] subItemTexts = new string[] {
 							(this.Items.Count + 1 + index).ToString(),
 							files[index].FileName,
 							size,
@@ -76,12 +76,12 @@ namespace PDFConverter.CustContrls
 							files[index].OpType.extensionName,
 							""
 						};
-                        items[index] = new ListViewItem(Arry);
+                        items[index] = new ListViewItem(subItemTexts);
                     }
                 }
                 this.Items.AddRange(items);
                 // Once the row count passes ItemCount, the last column loses 17 pixels. isAddWidth
-                // stops this from happening twice until RemoveAt or RemovrAll give the pixels
+                // stops this from happening twice until RemoveAt or RemoveAll give the pixels
                 // back. With the default ItemCount of 17, the 18th row triggers it.
                 if (this.Items.Count > ItemCount && !isAddWidth)
                 {
@@ -112,7 +112,7 @@ namespace PDFConverter.CustContrls
         /// <summary>
         /// Clears lstFile only, and returns the 17 pixels if they were taken.
         /// </summary>
-        public void RemovrAll()
+        public void RemoveAll()
         {
             lstFile.RemoveRange(0, lstFile.Count);
             if (isAddWidth)
@@ -218,8 +218,8 @@ namespace PDFConverter.CustContrls
                 {
                     // The header counts as one extra row here. With 20-pixel rows and 9 items the
                     // total is 200, so at a Height of 200 or less the panel narrows by 17, down to 0.
-                    int IiemYCount = this.Items[0].Bounds.Height * (this.Items.Count + 1);
-                    if (IiemYCount >= this.Height)
+                    int rowsHeight = this.Items[0].Bounds.Height * (this.Items.Count + 1);
+                    if (rowsHeight >= this.Height)
                         w = Math.Max(0, w - 17);
                 }
                 this.panListViewHeader.Width = w;
