@@ -32,7 +32,7 @@ typedef struct {
     int isRegister;
     char imageName[64];
     int imageWidth;
-    int imageHight;
+    int imageHeight;
     int imageType;
 } ConverterUIOption;
 
@@ -353,7 +353,7 @@ static int write_epub(PopplerDocument *doc, int *pages, int count, const char *p
             g_string_append_printf(xhtml, "<p><strong>%s</strong></p>\n", TRIAL_MARK);
         int images = 0;
         if (opt->epubType == 2) {
-            cairo_surface_t *surface = render_page(page, opt->imageWidth, opt->imageHight, trial);
+            cairo_surface_t *surface = render_page(page, opt->imageWidth, opt->imageHeight, trial);
             GByteArray *png = g_byte_array_new();
             cairo_surface_write_to_png_stream(surface, append_png_bytes, png);
             char *name = g_strdup_printf("OEBPS/page%d.png", pages[i] + 1);
@@ -490,7 +490,7 @@ int PDFConverter(ConverterUIOption *opt, int type)
                 g_string_append_printf(out, "<div class=\"page\" id=\"page%d\">\n", pages[i] + 1);
                 if (!opt->isIgnoreImages) {
                     char *image = g_strdup_printf("%s/%s_%d.png", output, opt->imageName, pages[i] + 1);
-                    if (!save_page_image(page, image, "png", opt->imageWidth, opt->imageHight, trial))
+                    if (!save_page_image(page, image, "png", opt->imageWidth, opt->imageHeight, trial))
                         result = ERR_WRITE;
                     g_string_append_printf(out, "<img src=\"%s_%d.png\" alt=\"page %d\">\n", opt->imageName, pages[i] + 1, pages[i] + 1);
                     g_free(image);
@@ -524,7 +524,7 @@ int PDFConverter(ConverterUIOption *opt, int type)
             }
             PopplerPage *page = poppler_document_get_page(doc, pages[i]);
             char *image = g_strdup_printf("%s/%s_%d.%s", output, opt->imageName, pages[i] + 1, extension);
-            if (!save_page_image(page, image, saver, opt->imageWidth, opt->imageHight, trial))
+            if (!save_page_image(page, image, saver, opt->imageWidth, opt->imageHeight, trial))
                 result = ERR_WRITE;
             g_free(image);
             g_object_unref(page);

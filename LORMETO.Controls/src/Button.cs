@@ -57,7 +57,7 @@ namespace LORMETO.Controls
                     _buttonBackground.PropertyChanged -= ButtonBackground_PropertyChanged;
                 }
                 _buttonBackground = value;
-                this.SetBackgroudImage();
+                this.SetBackgroundImage();
                 // Any of the five images changing reapplies the image for the current state.
                 if (_buttonBackground != null)
                 {
@@ -202,7 +202,7 @@ namespace LORMETO.Controls
             set
             {
                 _isMouseEnter = value;
-                this.SetBackgroudImage();
+                this.SetBackgroundImage();
             }
         }
 
@@ -225,7 +225,7 @@ namespace LORMETO.Controls
                 }
                 _isMouseDown = value;
                 this.UpdateTextPoint();
-                this.SetBackgroudImage();
+                this.SetBackgroundImage();
             }
         }
         #endregion
@@ -325,12 +325,12 @@ namespace LORMETO.Controls
 
         private void ButtonBackground_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            this.SetBackgroudImage();
+            this.SetBackgroundImage();
         }
 
         private void Button_SelectedChanged(object sender, EventArgs e)
         {
-            this.SetBackgroudImage();
+            this.SetBackgroundImage();
         }
 
         private void Button_ThumbnailsChanged(object sender, EventArgs e)
@@ -460,7 +460,7 @@ namespace LORMETO.Controls
                 // here.
                 this.IsMouseEnter = this.IsMouseDown = false;
             }
-            this.SetBackgroudImage();
+            this.SetBackgroundImage();
             base.OnEnabledChanged(e);
         }
 
@@ -482,7 +482,7 @@ namespace LORMETO.Controls
         /// <remarks>
         /// 按照“控件被禁止->控件被选中->鼠标按下->鼠标经过->默认”的顺序设置图片
         /// </remarks>
-        private void SetBackgroudImage()
+        private void SetBackgroundImage()
         {
             // Precedence is disabled, then selected, then pressed, then hover, then default. A
             // selected button therefore keeps its image while hovered or pressed. This can run
@@ -490,28 +490,28 @@ namespace LORMETO.Controls
             if (ButtonBackground == null) { return; }
             if (!Enabled)
             {
-                this.SetBackgroudImage(ButtonBackground.Disabled);
+                this.SetBackgroundImage(ButtonBackground.Disabled);
                 return;
             }
             if (Selected)
             {
-                this.SetBackgroudImage(ButtonBackground.Selected);
+                this.SetBackgroundImage(ButtonBackground.Selected);
                 return;
             }
             if (IsMouseDown)
             {
-                this.SetBackgroudImage(ButtonBackground.MouseDown);
+                this.SetBackgroundImage(ButtonBackground.MouseDown);
                 return;
             }
             if (IsMouseEnter)
             {
-                this.SetBackgroudImage(ButtonBackground.MouseEnter);
+                this.SetBackgroundImage(ButtonBackground.MouseEnter);
                 return;
             }
-            this.SetBackgroudImage(ButtonBackground.Default);
+            this.SetBackgroundImage(ButtonBackground.Default);
         }
 
-        private void SetBackgroudImage(Image image)
+        private void SetBackgroundImage(Image image)
         {
             // The image is assigned only when it differs, so state changes that map to the same
             // image leave BackgroundImage untouched.

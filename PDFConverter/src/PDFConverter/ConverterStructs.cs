@@ -47,7 +47,7 @@ namespace PDFConverter
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string imageName;
         public int imageWidth;
-        public int imageHight;
+        public int imageHeight;
         public int imageType;
     }
 

@@ -64,7 +64,7 @@ namespace PDFConverter
 
             // The second copy shows a warning and exits before the registration check and folder
             // creation.
-            if (IsRuning())
+            if (IsRunning())
             {
                 MsgBox.Show("", "\n\r\n\r" +
                     ProjectInfoManager.ReleaseInfo.ProductName +
@@ -127,7 +127,7 @@ namespace PDFConverter
         ///  check if the app is running 
         /// </summary>
         /// <returns></returns>
-        private static bool IsRuning()
+        private static bool IsRunning()
         {
             Process currentProc = Process.GetCurrentProcess();
             // Any process with the same process name counts as a running copy; comparing Ids

@@ -23,11 +23,11 @@ namespace  PDFConverter.CustContrls
             set 
             { 
                 _buttonBackground = value;
-                SetBackgroudImage();
+                SetBackgroundImage();
                 //为背景图片改变事件绑定方法，方法实现代码自动生成,不要修改
                 _buttonBackground.ImageChanged += delegate
                                   {
-                                      SetBackgroudImage();
+                                      SetBackgroundImage();
                                   };
             }
         }
@@ -94,7 +94,7 @@ namespace  PDFConverter.CustContrls
             set
             {
                 _isMouseEnter = value;
-                SetBackgroudImage();
+                SetBackgroundImage();
             }
         }
         private bool _isMouseEnter;
@@ -108,7 +108,7 @@ namespace  PDFConverter.CustContrls
             set
             {
                 _isMouseDown = value;
-                SetBackgroudImage();
+                SetBackgroundImage();
             }
         }
         private bool _isMouseDown;
@@ -128,7 +128,7 @@ namespace  PDFConverter.CustContrls
         {
             // The background is switched before handlers run, so SelectedChanged handlers already
             // see the new image.
-            SetBackgroudImage();
+            SetBackgroundImage();
             if (SelectedChanged != null)
                 SelectedChanged(this, e);
         }
@@ -194,7 +194,7 @@ namespace  PDFConverter.CustContrls
         /// <param name="e"></param>
         protected override void OnEnabledChanged(EventArgs e)
         {
-            SetBackgroudImage();
+            SetBackgroundImage();
             base.OnEnabledChanged(e);
         }
 
@@ -215,25 +215,25 @@ namespace  PDFConverter.CustContrls
         /// the chosen state's image is null, the background is cleared; there is no fallback to
         /// Default.
         /// </summary>
-        private void SetBackgroudImage()
+        private void SetBackgroundImage()
         {
             // This also runs from the state setters and from OnEnabledChanged, which can fire
             // before the constructor has assigned ButtonBackground.
             if (ButtonBackground == null) return;
             
             if (!this.Enabled)
-                SetBackgroudImage(ButtonBackground.Disabled);
+                SetBackgroundImage(ButtonBackground.Disabled);
             else if (Selected)
-                SetBackgroudImage(ButtonBackground.Selected);
+                SetBackgroundImage(ButtonBackground.Selected);
             else if (IsMouseDown)
-                SetBackgroudImage(ButtonBackground.MouseDown);
+                SetBackgroundImage(ButtonBackground.MouseDown);
             else if (IsMouseEnter)
-                SetBackgroudImage(ButtonBackground.MouseEnter);
+                SetBackgroundImage(ButtonBackground.MouseEnter);
             else
-                SetBackgroudImage(ButtonBackground.Default);
+                SetBackgroundImage(ButtonBackground.Default);
         }
 
-        private void SetBackgroudImage(Image image)
+        private void SetBackgroundImage(Image image)
         {
             // Compares references so an unchanged image is not reassigned, which would cause a
             // needless repaint.

@@ -18,7 +18,7 @@ namespace PDFConverter.CustContrls
             set
             {
                 _isMouseDown = value;
-                SetBackgroudImage();
+                SetBackgroundImage();
             }
         }
 
@@ -32,7 +32,7 @@ namespace PDFConverter.CustContrls
             set
             {
                 _isMouseEnter = value;
-                SetBackgroudImage();
+                SetBackgroundImage();
             }
         }
 
@@ -60,10 +60,10 @@ namespace PDFConverter.CustContrls
             set
             {
                 _buttonBackground = value;
-                SetBackgroudImage();
+                SetBackgroundImage();
                 // Each assignment hooks the new ControlImage so that its image changes refresh the
                 // background.
-                _buttonBackground.ImageChanged += (sender, e) => SetBackgroudImage();
+                _buttonBackground.ImageChanged += (sender, e) => SetBackgroundImage();
             }
         }
         [Category("状态")]
@@ -100,7 +100,7 @@ namespace PDFConverter.CustContrls
         protected void OnSelectedChanged(EventArgs e)
         {
             // The background image is updated before the handlers run.
-            SetBackgroudImage();
+            SetBackgroundImage();
             if (SelectedChanged != null)
             {
                 SelectedChanged(this, e);
@@ -140,13 +140,13 @@ namespace PDFConverter.CustContrls
 
         protected override void OnEnabledChanged(EventArgs e)
         {
-            SetBackgroudImage();
+            SetBackgroundImage();
             base.OnEnabledChanged(e);
         }
 
         protected override void OnMouseClick(MouseEventArgs e)
         {
-            SetBackgroudImage();
+            SetBackgroundImage();
             base.OnMouseClick(e);
         }
 
@@ -154,7 +154,7 @@ namespace PDFConverter.CustContrls
         /// The order of precedence is Disabled, then MouseDown, then MouseEnter, then Default. A
         /// null ButtonBackground leaves the current image unchanged.
         /// </summary>
-        private void SetBackgroudImage()
+        private void SetBackgroundImage()
         {
             if (ButtonBackground == null)
             {
@@ -162,25 +162,25 @@ namespace PDFConverter.CustContrls
             }
             if (!Enabled)
             {
-                SetBackgroudImage(ButtonBackground.Disabled);
+                SetBackgroundImage(ButtonBackground.Disabled);
                 return;
             }
             if (IsMouseDown)
             {
-                SetBackgroudImage(ButtonBackground.MouseDown);
+                SetBackgroundImage(ButtonBackground.MouseDown);
                 return;
             }
             if (IsMouseEnter)
             {
-                SetBackgroudImage(ButtonBackground.MouseEnter);
+                SetBackgroundImage(ButtonBackground.MouseEnter);
             }
             else
             {
-                SetBackgroudImage(ButtonBackground.Default);
+                SetBackgroundImage(ButtonBackground.Default);
             }
         }
 
-        private void SetBackgroudImage(Image image)
+        private void SetBackgroundImage(Image image)
         {
             // Images are compared by reference, and only a different image is assigned.
             if (image != BackgroundImage)
