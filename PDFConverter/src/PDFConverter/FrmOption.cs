@@ -11,7 +11,7 @@ namespace PDFConverter
     {
         #region VarDeclare
 
-        OutPutFileType opt;
+        OutPutFileType outputType;
         LORMETOListView lvShow;
         bool mouseIsDown;
         Point mouseDown;
@@ -55,13 +55,13 @@ namespace PDFConverter
         }
 
         /// <summary>
-        /// opt picks which group of controls is shown. lvShow is the list whose PDFFile entries are
-        /// edited in place when OK is pressed.
+        /// outputType picks which group of controls is shown. lvShow is the list whose PDFFile
+        /// entries are edited in place when OK is pressed.
         /// </summary>
-        public FrmOption(OutPutFileType opt, LORMETOListView lvShow)
+        public FrmOption(OutPutFileType outputType, LORMETOListView lvShow)
             : this()
         {
-            this.opt = opt;
+            this.outputType = outputType;
             this.lvShow = lvShow;
         }
 
@@ -75,7 +75,7 @@ namespace PDFConverter
         {
             //取选中数组的第一个
             PDFFile file = lvShow.SelectedItems.Count > 0 ? lvShow[lvShow.SelectedIndices[0]] : lvShow[0];
-            if (this.opt == FileTypes.IMAGE)
+            if (this.outputType == FileTypes.IMAGE)
             {
                 foreach (Control item in pic_main.Controls)
                 {
@@ -99,7 +99,7 @@ namespace PDFConverter
                     }
                 }
             }
-            else if (this.opt == FileTypes.HTML)
+            else if (this.outputType == FileTypes.HTML)
             {
                 foreach (Control item in pic_main.Controls)
                 {
@@ -127,7 +127,7 @@ namespace PDFConverter
                     }
                 }
             }
-            else if (this.opt == FileTypes.EPUB)
+            else if (this.outputType == FileTypes.EPUB)
             {
                 foreach (Control item in pic_main.Controls)
                 {
@@ -220,7 +220,7 @@ namespace PDFConverter
         //ok
         private void btnOk_Click(object sender, EventArgs e)
         {
-            if (this.opt == FileTypes.IMAGE)
+            if (this.outputType == FileTypes.IMAGE)
             {
                 foreach (Control control in pic_main.Controls)
                 {
@@ -260,7 +260,7 @@ namespace PDFConverter
                     }
                 }
             }
-            else if (this.opt == FileTypes.HTML)
+            else if (this.outputType == FileTypes.HTML)
             {
                 int backgroundColor = 0;
                 int isIgnoreImages = 0;
@@ -304,7 +304,7 @@ namespace PDFConverter
                     }
                 }
             }
-            else if (this.opt == FileTypes.EPUB)
+            else if (this.outputType == FileTypes.EPUB)
             {
                 int epubType = 1;
                 int isIgnoreImages = 0;
@@ -366,7 +366,7 @@ namespace PDFConverter
         //默认
         private void btnDefault_Click(object sender, EventArgs e)
         {
-            if (this.opt == FileTypes.IMAGE)
+            if (this.outputType == FileTypes.IMAGE)
             {
                 foreach (Control control in pic_main.Controls)
                 {
@@ -381,7 +381,7 @@ namespace PDFConverter
                     }
                 }
             }
-            else if (this.opt == FileTypes.HTML)
+            else if (this.outputType == FileTypes.HTML)
             {
                 foreach (Control control in pic_main.Controls)
                 {
@@ -399,7 +399,7 @@ namespace PDFConverter
                     }
                 }
             }
-            else if (this.opt == FileTypes.EPUB)
+            else if (this.outputType == FileTypes.EPUB)
             {
                 foreach (Control control in pic_main.Controls)
                 {
